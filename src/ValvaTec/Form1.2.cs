@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1Ribbon;
 using C1.Win.C1Input;
 using System.Xml.Serialization;
-using C1.Win.C1Report;
-using C1.C1Report;
 using C1.Win.C1Chart;
 using Database;
 

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Ribbon;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1Input;
-using SOLSANEX.Console;
 using SOLSANEX.FileIO;
 using System.Security.Principal;
 

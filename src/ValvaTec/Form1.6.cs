@@ -11,13 +11,11 @@ using C1.Win.C1Ribbon;
 using C1.C1Preview;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
-using C1.C1Report;
 using C1.Win.C1Chart;
 using Microsoft.Win32;
 
 using ValvaTec.Properties;
 using Database;
-using ErrorLogger;
 
 namespace ValvaTec
 {

@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using C1.C1Report;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Ribbon;
 using ErrorLog;
 using SOLSANEX.FileIO;
-using SOLSANEX.Windows;
 namespace ValvaTec
 {
     public partial class Form1

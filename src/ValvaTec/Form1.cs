@@ -12,7 +12,7 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using C1.Win.C1Ribbon;
 using SOLSANEX.FileIO;
-using ValvaTec.Database;
+using Database;
 using System.Reflection;
 
 namespace ValvaTec
@@ -38,6 +38,7 @@ namespace ValvaTec
         private List<HyphenCombBox> _valveDataComboBoxes = new List<HyphenCombBox>();
         private MRUFilePaths _mruFilePaths = null;
         private Settings _settings = new Settings();
+        private const string databasePassword = "";
         #endregion
 
         #region --- Alpha-II Specific Members ---
