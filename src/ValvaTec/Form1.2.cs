@@ -928,7 +928,7 @@ namespace ValvaTec
                         break;
                     case 8:
                         ret.Clear();
-                        ret.Add(Label[0]);
+                        ret.Add(Label[8]);
                         ret.Add(tag.Units.Flow);
                         break;
                 }

@@ -132,10 +132,9 @@ namespace ValvaTec
                             }
                             else if (this.CurrentTag.Fluid.FluidType == FluidTypes.Liquid)
                             {
-                                // This compares the raw entry, not inletPressureAbs, so for gauge
-                                // units the check can differ from the absolute vapor-pressure
-                                // check above.
-                                if (newValue <= conditionData.FluidConstant2)
+                                // The vapor pressure is absolute, so it is compared with the
+                                // absolute inlet pressure.
+                                if (inletPressureAbs <= conditionData.FluidConstant2)
                                 {
                                     MessageBox.Show("For Liquid Sizing, the Inlet Pressure must be greater than Vapor Pressure.\nPlease enter valid Pressure.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     e.Cancel = true;
@@ -466,9 +465,9 @@ namespace ValvaTec
                                 if ((conditionData.PressureDrop > 0) && (conditionData.Temperature > 0))
                                 {
                                     calc.PressDrop = conditionData.PressureDrop;
-                                    // CalcOutSV here receives the raw entry. The pressure-drop
-                                    // branch below passes the absolute inlet pressure instead.
-                                    calc.InletPress = newValue;
+                                    // CalcOutSV takes the absolute inlet pressure, as in the
+                                    // pressure-drop branch below.
+                                    calc.InletPress = inPres2;
                                     calc.Temperature = conditionData.Temperature;
                                     calc.CalcOutSV(presConst, weightConst);
                                     conditionData.FluidConstant3 = calc.FluidConst3;
