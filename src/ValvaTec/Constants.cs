@@ -2,7 +2,7 @@ namespace ValvaTec
 {
     public class Constants
     {
-        public const string SumKLessThanZero = "";
+        public const string SumKLessThanZero = "Selected valve style has a negative Sum K and therefore\ncannot be used with chosen pipe and valve sizes.";
         public const string PressrueDropGreaterThanInletPressure = "Pressure drop greater than inlet pressure.";
         public const string ValveCvTooLarge = "For at least one condition, the calculated Cv is too large for the size and style of the valve selected. Please select a larger pipe size or a higher capacity valve. Or you are letting Alpha-I auto-size and the largest body size of the valve style selected is less than 1/2 of the inlet pipe size.";
 

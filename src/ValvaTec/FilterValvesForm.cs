@@ -301,7 +301,7 @@ namespace ValvaTec
                     }
 
                     // If Liquid and FluidConstant2 >= InletPressure, Pv >= P1, skip condition
-                    if (Tag.Fluid.FluidType == FluidTypes.Liquid && conditionData.FluidConstant2 >= conditionData.InletPressure)
+                    if (Tag.Fluid.FluidType == FluidTypes.Liquid && conditionData.FluidConstant2 >= calcs.InletPress)
                     {
                         continue;
                     }
@@ -417,7 +417,7 @@ namespace ValvaTec
 
                             calcs.CalcArdNoise(outletPipeDiameter, outletPipeThickness, DatabaseLookup.DiameterConstant(Tag, UnitsDatabase),
                                 DatabaseLookup.PressureConstant(Tag, UnitsDatabase), Tag.OutletPipeInsulation.InsulationType, insulationThickness,
-                                Tag.Valve.Style, Tag.Valve.TrimStyle, Tag.Valve.TrimChar);
+                                (string)validValve["ValveStyle"], (string)validValve["TStyle"], (string)validValve["TChar"]);
 
                             break;
 
@@ -428,7 +428,7 @@ namespace ValvaTec
 
                             calcs.CalcArdNoise(outletPipeDiameter, outletPipeThickness, DatabaseLookup.DiameterConstant(Tag, UnitsDatabase),
                                 DatabaseLookup.PressureConstant(Tag, UnitsDatabase), Tag.OutletPipeInsulation.InsulationType, insulationThickness,
-                                Tag.Valve.Style, Tag.Valve.TrimStyle, Tag.Valve.TrimChar);
+                                (string)validValve["ValveStyle"], (string)validValve["TStyle"], (string)validValve["TChar"]);
                             break;
 
                         default:

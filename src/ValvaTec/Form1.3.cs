@@ -755,7 +755,7 @@ namespace ValvaTec
                         {
                             if (!isNegative)
                             {
-                                MessageBox.Show("", "Caution", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                MessageBox.Show(Constants.SumKLessThanZero, "Caution", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 isNegative = true;
                             }
                         }
