@@ -453,8 +453,11 @@ namespace ValvaTec
                         comboBoxTagNumber.SelectedItem = newTag.TagInfo.Number;
                         this.UndoTag = tagForUndo;
                         // The old entry is removed only after the new one is selected, so the
-                        // selection handler never runs against a missing current tag.
+                        // selection handler never runs against a missing current tag; the removal
+                        // itself is not a tag switch.
+                        SwitchingTag = true;
                         comboBoxTagNumber.Items.Remove(previousNumber);
+                        SwitchingTag = false;
                         this.Project.Tags.Remove(previousTag);
                     }
                 }
@@ -472,7 +475,9 @@ namespace ValvaTec
                 // The index is taken before removal so the previous entry, or the first one, can
                 // be selected afterwards.
                 int i = comboBoxTagNumber.SelectedIndex;
+                SwitchingTag = true;
                 comboBoxTagNumber.Items.Remove(CurrentTag.TagInfo.Number);
+                SwitchingTag = false;
                 this.Project.Tags.Remove(CurrentTag);
                 this.Project.IsDirty = true;
                 // Cleared so the selection change below does not prompt to save the deleted tag.

@@ -1037,8 +1037,12 @@ namespace ValvaTec
         {
             // The manual is expected in the application's startup folder and opens in the program
             // associated with the file type.
-            string path = Application.StartupPath + "\\Alpha I Reference Manual.pdf";
-            Process.Start(path);
+            string path = Path.Combine(Application.StartupPath, "Alpha I Reference Manual.pdf");
+            // Mono starts a document itself only on Windows; elsewhere the desktop's opener takes it.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                Process.Start(path);
         }
 
         /// <summary>

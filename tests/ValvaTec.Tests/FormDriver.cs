@@ -98,7 +98,8 @@ namespace ValvaTec.Tests
 
     /// <summary>
     /// Answers the modal forms (message boxes and dialogs) that open while it lives, in the order
-    /// given, and records what each showed; a form with no answer left is cancelled.
+    /// given, and records what each showed; a form with no answer left is cancelled. A form that
+    /// is shown again is answered again.
     /// </summary>
     public sealed class Modals : IDisposable
     {
@@ -113,6 +114,7 @@ namespace ValvaTec.Tests
         {
             _timer.Tick += delegate
             {
+                _handled.RemoveWhere(f => !f.Visible);
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!f.Modal || !f.Visible || _handled.Contains(f)) continue;
