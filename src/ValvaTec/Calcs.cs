@@ -86,11 +86,11 @@ namespace ValvaTec
 
         #region Constructors
         /// <summary>
-        /// A calculation with no condition: inputs are NaN until set.
+        /// A calculation with no condition: inputs are NaN until set (the initial Cv is 0, so the
+        /// piping factors of a valve alone can be had).
         /// </summary>
         public Calcs()
         {
-            InitCv = double.NaN;
             Cv = double.NaN;
             InletPress = double.NaN;
             PressDrop = double.NaN;

@@ -236,7 +236,7 @@ namespace ValvaTec
             {
                 //if two flow rates are the same, throw an exception at the user
                 //this is a terminal error, we don't have a value to compare
-                if (data_list[i].FlowRate - data_list[0].FlowRate == 0)
+                if (data_list[i].FlowRate - data_list[i - 1].FlowRate == 0)
                 {
                     string error = string.Format("{0}\nMore than one condition has the same flow rate of [{1}].", messageBuilder, data_list[i].FlowRate);
                     throw new InstalledCharacteristicException(error);

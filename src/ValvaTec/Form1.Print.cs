@@ -241,13 +241,13 @@ namespace ValvaTec
                 AddCavitationRow(table, entry.Value, "SSE", "", c => c.SSE);
                 AddCavitationRow(table, entry.Value, "Delta", "%", c => c.Delta);
 
-                // The regime in its colours, shown (as in the grid) only for a valid condition.
+                // The regime in its colours, shown only where the sigma values could be calculated.
                 List<PrintCell> regimes = table.AddRow("Regime", "");
                 for (int i = 0; i < entry.Value.Count; i++)
                 {
                     CavitationCalcs calcs = entry.Value[i];
                     PrintCell cell = new PrintCell(string.Empty);
-                    if (tag.Conditions[i].IsValid)
+                    if (calcs.IsValid)
                     {
                         cell.Text = calcs.Regime.ToString().Replace('_', ' ');
                         cell.ForeColor = calcs.RegimeForeColor;

@@ -114,11 +114,11 @@ namespace ValvaTec.Tests
         {
             _timer.Tick += delegate
             {
-                _handled.RemoveWhere(f => !f.Visible);
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!f.Modal || !f.Visible || _handled.Contains(f)) continue;
                     _handled.Add(f);
+                    f.VisibleChanged += delegate { if (!f.Visible) _handled.Remove(f); };
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Seen.Add(text != null ? f.Text + ": " + text.GetValue(f) : f.GetType().Name);
                     f.DialogResult = _answers.Count > 0 ? _answers.Dequeue()(f) : DialogResult.Cancel;

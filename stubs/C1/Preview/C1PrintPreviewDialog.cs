@@ -1,5 +1,5 @@
 // Stands in for the ComponentOne print preview dialog (C1.C1Preview): shows a C1PrintDocument
-// page by page (previous/next buttons), opening at PrintPreviewControl.PreviewPane.StartPageIdx.
+// page by page (previous/next buttons, Close), opening at PrintPreviewControl.PreviewPane.StartPageIdx.
 namespace C1.C1Preview
 {
     using System;
@@ -33,12 +33,14 @@ namespace C1.C1Preview
             FlowLayoutPanel toolBar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
             _previousButton.Text = "< Previous";
             _nextButton.Text = "Next >";
+            Button closeButton = new Button { Text = "Close", AutoSize = true, DialogResult = DialogResult.Cancel };
+            CancelButton = closeButton;
             _previousButton.AutoSize = _nextButton.AutoSize = true;
             _pageLabel.AutoSize = true;
             _pageLabel.Padding = new Padding(0, 8, 0, 0);
             _previousButton.Click += (s, e) => ShowPage(_printPreviewControl.PreviewPane.CurrentPageIdx - 1);
             _nextButton.Click += (s, e) => ShowPage(_printPreviewControl.PreviewPane.CurrentPageIdx + 1);
-            toolBar.Controls.AddRange(new Control[] { _previousButton, _nextButton, _pageLabel });
+            toolBar.Controls.AddRange(new Control[] { closeButton, _previousButton, _nextButton, _pageLabel });
 
             Panel scroller = new Panel { Dock = DockStyle.Fill, AutoScroll = true, BackColor = Color.DimGray };
             _pagePanel.BackColor = Color.White;
