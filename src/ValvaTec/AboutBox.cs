@@ -9,6 +9,9 @@ namespace ValvaTec
     /// </summary>
     public partial class AboutBox : Form
     {
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public AboutBox()
         {
             InitializeComponent();

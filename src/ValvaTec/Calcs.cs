@@ -154,22 +154,22 @@ namespace ValvaTec
         public double Fl2 { get; set; }
 
         /// <summary>Combined liquid pressure recovery and piping geometry factor FLP.</summary>
-        public double Flp { get; set; }
+        private double Flp { get; set; }
 
         /// <summary>Incipient cavitation index at the valve's position.</summary>
         public double Kc { get; set; }
 
         /// <summary>Incipient cavitation index with attached fittings.</summary>
-        public double Kcp { get; set; }
+        private double Kcp { get; set; }
 
         /// <summary>Pressure differential ratio factor at choked flow, at the valve's position.</summary>
         public double Xt { get; set; }
 
         /// <summary>Pressure differential ratio factor with attached fittings (xTP).</summary>
-        public double Xtp { get; set; }
+        private double Xtp { get; set; }
 
         /// <summary>Liquid critical pressure ratio factor.</summary>
-        public double Ff { get; set; }
+        private double Ff { get; set; }
 
         /// <summary>Gas expansion factor.</summary>
         public double Y { get; set; }
@@ -199,7 +199,7 @@ namespace ValvaTec
         public double StockFactor { get; set; }
 
         /// <summary>Pulp stock consistency, percent.</summary>
-        public double Consistency { get; set; }
+        private double Consistency { get; set; }
 
         /// <summary>Percent open.</summary>
         public double PositionOpen { get; set; }

@@ -36,6 +36,9 @@ namespace ValvaTec
         private readonly List<DefaultUnit> _defaults = new List<DefaultUnit>();
         private DefaultUnit _current;
 
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public DefaultunitsSetupForm()
         {
             InitializeComponent();

@@ -15,6 +15,9 @@ namespace ValvaTec
         private FilterSettings _filterSettings;
         private DataTable _valveStyles;
 
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public FilterValvesSetup()
         {
             InitializeComponent();

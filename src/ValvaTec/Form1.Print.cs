@@ -106,27 +106,14 @@ namespace ValvaTec
                 : string.Format("{0} - Tag {1}", project.ProjectName, tag.TagInfo.Number);
             chart.AxisXTitle = "Valve Position (% Open)";
             chart.AxisYTitle = "Flow (% of Predicted Maximum)";
-            ChartSeries series = new ChartSeries();
-            series.Label = string.Format("Tag {0}", tag.TagInfo.Number);
-            series.LineColor = Color.Blue;
-            double[] points = tag.InstallCharacteristics.InstallCharacteristicPoints;
-            // Model Four holds percent flow by stem position; the other models hold the stem
-            // position by percent flow. Index i stands for i + 1 percent.
-            for (int i = 0; i < points.Length; i++)
-            {
-                if (tag.InstallCharacteristics.Model == SystemModel.Four)
-                    series.Points.Add(new PointF(i + 1, (float)points[i]));
-                else
-                    series.Points.Add(new PointF((float)points[i], i + 1));
-            }
-            chart.Series.Add(series);
+            chart.Series.Add(InstalledCharacteristicsForm.CreateSeries(tag, Color.Blue));
             return chart;
         }
 
         /// <summary>
         /// Gets the text describing a system model ("" for none).
         /// </summary>
-        private static string SystemModelText(SystemModel model)
+        internal static string SystemModelText(SystemModel model)
         {
             switch (model)
             {

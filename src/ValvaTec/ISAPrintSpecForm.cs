@@ -22,6 +22,9 @@ namespace ValvaTec
         private DataTable _isaChoices;
         private readonly Dictionary<string, ComboBox> _values = new Dictionary<string, ComboBox>();
 
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public ISAPrintSpecForm()
         {
             InitializeComponent();

@@ -15,6 +15,9 @@ namespace ValvaTec
         private Tag _overlayTag;
         private string _projectName;
 
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public InstalledCharacteristicsForm()
         {
             InitializeComponent();
@@ -61,29 +64,13 @@ namespace ValvaTec
                 labelOverlay.Text = string.Format("Tag {0} has no installed characteristic calculated.", _overlayTag.TagInfo.Number);
             }
 
-            switch (characteristics.Model)
-            {
-                case SystemModel.One:
-                    textBoxModel.Text = Constants.SystemModelText.ModelOne;
-                    break;
-                case SystemModel.Two:
-                    textBoxModel.Text = Constants.SystemModelText.ModelTwo;
-                    break;
-                case SystemModel.Three:
-                    textBoxModel.Text = Constants.SystemModelText.ModelThree;
-                    break;
-                case SystemModel.Four:
-                    textBoxModel.Text = Constants.SystemModelText.ModelFour;
-                    break;
-            }
+            textBoxModel.Text = Form1.SystemModelText(characteristics.Model);
             labelGainValue.Text = characteristics.Gain;
             labelGainRatioValue.Text = characteristics.GainRatio;
         }
 
         /// <summary>
-        /// Adds the tag's curve as percent flow against percent stem position. For models One to
-        /// Three point i is the stem position at (i + 1)% flow; for model Four it is the percent
-        /// flow at (i + 1)% stem position. Returns false when the tag has no curve.
+        /// Adds the tag's curve; returns false when the tag has no curve.
         /// </summary>
         private bool AddSeries(Tag tag, Color color)
         {
@@ -92,6 +79,18 @@ namespace ValvaTec
                 || Array.TrueForAll(characteristics.InstallCharacteristicPoints, p => p == 0))
                 return false;
 
+            c1Chart1.Series.Add(CreateSeries(tag, color));
+            return true;
+        }
+
+        /// <summary>
+        /// The tag's curve as percent flow against percent stem position. For models One to
+        /// Three point i is the stem position at (i + 1)% flow; for model Four it is the percent
+        /// flow at (i + 1)% stem position.
+        /// </summary>
+        internal static ChartSeries CreateSeries(Tag tag, Color color)
+        {
+            InstallCharacteristics characteristics = tag.InstallCharacteristics;
             ChartSeries series = new ChartSeries();
             series.Label = string.Format("Tag {0}", tag.TagInfo.Number);
             series.LineColor = color;
@@ -103,8 +102,7 @@ namespace ValvaTec
                 else
                     series.Points.Add(new PointF((float)points[i], i + 1));
             }
-            c1Chart1.Series.Add(series);
-            return true;
+            return series;
         }
     }
 }

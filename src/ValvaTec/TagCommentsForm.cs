@@ -7,6 +7,9 @@ namespace ValvaTec
     /// </summary>
     public partial class TagCommentsForm : Form
     {
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public TagCommentsForm()
         {
             InitializeComponent();

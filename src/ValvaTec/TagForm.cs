@@ -7,6 +7,9 @@ namespace ValvaTec
     /// </summary>
     public partial class TagForm : Form
     {
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public TagForm()
         {
             InitializeComponent();

@@ -11,6 +11,9 @@ namespace ValvaTec
         private Project _project;
         private Tag _currentTag;
 
+        /// <summary>
+        /// Creates the dialog.
+        /// </summary>
         public TagOverlaySelectionForm()
         {
             InitializeComponent();

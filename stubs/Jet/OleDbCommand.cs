@@ -27,7 +27,7 @@ namespace System.Data.OleDb
         /// <summary>
         /// The statement, or the saved query's name for StoredProcedure.
         /// </summary>
-        public string CommandText
+        internal string CommandText
         {
             get { return _commandText; }
             set { _commandText = value; }
@@ -36,7 +36,7 @@ namespace System.Data.OleDb
         /// <summary>
         /// The connection the command runs on.
         /// </summary>
-        public OleDbConnection Connection
+        internal OleDbConnection Connection
         {
             get { return _connection; }
             set { _connection = value; }

@@ -8,23 +8,11 @@ namespace System.Data.OleDb
     /// </summary>
     public sealed class OleDbCommandBuilder
     {
-        private OleDbDataAdapter _dataAdapter = null;
-
         /// <summary>
         /// Creates a builder for the adapter.
         /// </summary>
         public OleDbCommandBuilder(OleDbDataAdapter adapter)
         {
-            DataAdapter = adapter;
-        }
-
-        /// <summary>
-        /// The adapter the commands are built for.
-        /// </summary>
-        public OleDbDataAdapter DataAdapter
-        {
-            get { return _dataAdapter; }
-            set { _dataAdapter = value; }
         }
     }
 

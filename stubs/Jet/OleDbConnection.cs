@@ -35,7 +35,7 @@ namespace System.Data.OleDb
         /// <summary>
         /// The connection string.
         /// </summary>
-        public string ConnectionString
+        private string ConnectionString
         {
             get { return _connectionString; }
             set { _connectionString = value; }

@@ -24,7 +24,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>Number of label columns at the left (not editable, not selectable).</summary>
-        public int Fixed
+        internal int Fixed
         {
             get { return _fixed; }
             set { _fixed = value; _grid.ApplyFrozen(); }

@@ -25,7 +25,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>Number of header rows at the top (not editable, not selectable).</summary>
-        public int Fixed
+        internal int Fixed
         {
             get { return _fixed; }
             set { _fixed = value; _grid.ApplyFrozen(); }

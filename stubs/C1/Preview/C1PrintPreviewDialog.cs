@@ -137,6 +137,6 @@ namespace C1.C1Preview
         /// <summary>
         /// Gets the index of the page shown.
         /// </summary>
-        public int CurrentPageIdx { get; internal set; }
+        internal int CurrentPageIdx { get; set; }
     }
 }

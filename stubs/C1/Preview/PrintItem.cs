@@ -53,11 +53,6 @@ namespace C1.C1Preview
         /// </summary>
         public override string Text { get { return _text; } }
 
-        /// <summary>
-        /// Gets whether the text is bold.
-        /// </summary>
-        public bool Bold { get { return _bold; } }
-
         internal override float Draw(Graphics g, float x, float y, float width)
         {
             Font font = _bold ? BoldFont : NormalFont;
@@ -81,11 +76,6 @@ namespace C1.C1Preview
         {
             _image = image;
         }
-
-        /// <summary>
-        /// Gets the image.
-        /// </summary>
-        public Image Image { get { return _image; } }
 
         /// <summary>
         /// Gets "" (an image has no text).

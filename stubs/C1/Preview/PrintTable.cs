@@ -15,11 +15,6 @@ namespace C1.C1Preview
         private readonly List<List<PrintCell>> _rows = new List<List<PrintCell>>();
 
         /// <summary>
-        /// Gets the rows, each a list of cells.
-        /// </summary>
-        public List<List<PrintCell>> Rows { get { return _rows; } }
-
-        /// <summary>
         /// Gets or sets whether the first row is drawn bold (a header row).
         /// </summary>
         public bool HeaderRow { get; set; }
