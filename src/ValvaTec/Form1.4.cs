@@ -328,9 +328,7 @@ namespace ValvaTec
                     {
                         if (th.ShowDialog() == DialogResult.OK)
                         {
-                            // Only an empty string is rejected here; a number of spaces passes,
-                            // unlike the Copy and Rename checks, which trim first.
-                            if (th.TagNumber.Length == 0)
+                            if (th.TagNumber.Trim().Length == 0)
                             {
                                 System.Windows.Forms.MessageBox.Show("The tag number cannot be blank.",
                                     "Blank Tag", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
@@ -396,8 +394,8 @@ namespace ValvaTec
 
                     else
                     {
-                        // Unlike New, adding a copied tag does not set Project.IsDirty.
                         this.Project.Tags.Add(newTag);
+                        this.Project.IsDirty = true;
                         comboBoxTagNumber.Items.Add(newTag.TagInfo.Number);
                         comboBoxTagNumber.SelectedItem = newTag.TagInfo.Number;
                     }
@@ -459,6 +457,7 @@ namespace ValvaTec
                         comboBoxTagNumber.Items.Remove(previousNumber);
                         SwitchingTag = false;
                         this.Project.Tags.Remove(previousTag);
+                        this.Project.IsDirty = true;
                     }
                 }
             }

@@ -926,6 +926,7 @@ namespace ValvaTec
             // comboBoxOutletPipeInsulationThickness
             // 
             this.comboBoxOutletPipeInsulationThickness.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxOutletPipeInsulationThickness.Enabled = false;
             this.comboBoxOutletPipeInsulationThickness.FormattingEnabled = true;
             this.comboBoxOutletPipeInsulationThickness.Location = new System.Drawing.Point(390, 73);
             this.comboBoxOutletPipeInsulationThickness.Name = "comboBoxOutletPipeInsulationThickness";

@@ -54,9 +54,7 @@ namespace ValvaTec
                 switch (cellValueType)
                 {
                     case CellValueType.FlowRate:
-                        // Zero is accepted, so a flow rate of 0 passes even though the message
-                        // asks for a value greater than 0.
-                        if (newValue < 0)
+                        if (newValue <= 0)
                         {
                             MessageBox.Show("Flow Rate must be greater than 0.\nPlease enter a valid Flow Rate.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             e.Cancel = true;
@@ -630,62 +628,76 @@ namespace ValvaTec
 
         /// <summary>
         /// Builds cavitation results for every tag. Note that allCalcs is not used afterwards. The
-        /// dialog then shows the four conditions of the current tag. The parse calls throw if any
-        /// valve or pipe size text is empty or non-numeric.
+        /// dialog then shows the four conditions of the current tag. An error, such as a valve or
+        /// pipe size that is empty or non-numeric, is logged and shown.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-
-            var calc = new Calcs();
-            calc.CalcNConstants(DatabaseLookup.FlowConstant(this.CurrentTag, this.UnitsDatabase)
-                                , DatabaseLookup.WeightConstant(this.CurrentTag, this.UnitsDatabase)
-                                , DatabaseLookup.PressureConstant(this.CurrentTag.Units.Pressure, this.UnitsDatabase)
-                                , DatabaseLookup.TemperatureConstant(this.CurrentTag.Units.Temperature, this.UnitsDatabase)
-                                , DatabaseLookup.N2Constant(this.CurrentTag, this.UnitsDatabase)
-                                , DatabaseLookup.N5Constant(this.CurrentTag, this.UnitsDatabase));
-
-            var dn = double.Parse(this.CurrentTag.Valve.Size);
-
-            var dp = double.Parse(this.CurrentTag.Pipe.InletSize);     //    Dp
-            var ds = double.Parse(this.CurrentTag.Pipe.OutletSize);    //    Ds
-            var tp = double.Parse(this.CurrentTag.Pipe.OutletThickness);  //  tp
-            var di = double.Parse(this.CurrentTag.Pipe.OutletDiameter);
-            calc.CalcK(dn, dp, ds);
-            var row = DatabaseLookup.LoadValve(this.CurrentTag, this.ValveDatabase);
-
-            calc.Kc = Database.AccessDatabase.ToDouble(row.Rows[0]["Kc1"]);
-            // This relies on CalcK having run first, because its results feed the piping factors.
-            calc.CalcFPFlpKcpXtp(double.Parse(this.CurrentTag.Valve.Size));
-
-
-            var allCalcs = new CavitationCalcsSet();
-            var Cg = (double)row.Rows[0]["a"];
-            var lstar = (double)row.Rows[0]["dR"];
-
-            foreach (var currentTag in this.Project.Tags)
+            try
             {
-                List<CavitationCalcs> calcsList = new List<CavitationCalcs>();
-                // Indexes 0 to 3 cover the four condition columns of a tag. All of them share one
-                // Calcs, which is built from the current tag's valve and units.
-                calcsList.Add(new CavitationCalcs(currentTag, 0, calc, Cg, lstar, 0));
-                calcsList.Add(new CavitationCalcs(currentTag, 1, calc, Cg, lstar, 0));
-                calcsList.Add(new CavitationCalcs(currentTag, 2, calc, Cg, lstar, 0));
-                calcsList.Add(new CavitationCalcs(currentTag, 3, calc, Cg, lstar, 0));
+                var calc = new Calcs();
+                calc.CalcNConstants(DatabaseLookup.FlowConstant(this.CurrentTag, this.UnitsDatabase)
+                                    , DatabaseLookup.WeightConstant(this.CurrentTag, this.UnitsDatabase)
+                                    , DatabaseLookup.PressureConstant(this.CurrentTag.Units.Pressure, this.UnitsDatabase)
+                                    , DatabaseLookup.TemperatureConstant(this.CurrentTag.Units.Temperature, this.UnitsDatabase)
+                                    , DatabaseLookup.N2Constant(this.CurrentTag, this.UnitsDatabase)
+                                    , DatabaseLookup.N5Constant(this.CurrentTag, this.UnitsDatabase));
 
-                allCalcs.Add(currentTag.TagInfo.Number, calcsList);
+                var dn = double.Parse(this.CurrentTag.Valve.Size);
+
+                var dp = double.Parse(this.CurrentTag.Pipe.InletSize);     //    Dp
+                var ds = double.Parse(this.CurrentTag.Pipe.OutletSize);    //    Ds
+                var tp = double.Parse(this.CurrentTag.Pipe.OutletThickness);  //  tp
+                var di = double.Parse(this.CurrentTag.Pipe.OutletDiameter);
+                calc.CalcK(dn, dp, ds);
+                var row = DatabaseLookup.LoadValve(this.CurrentTag, this.ValveDatabase);
+
+                calc.Kc = Database.AccessDatabase.ToDouble(row.Rows[0]["Kc1"]);
+                // This relies on CalcK having run first, because its results feed the piping factors.
+                calc.CalcFPFlpKcpXtp(double.Parse(this.CurrentTag.Valve.Size));
+
+
+                // For gauge pressure units the atmosphere is added to the pressures, as in
+                // CalculateCavitation.
+                double atmosphere = 0.0;
+                if (this.CurrentTag.PressureUnits == PressureUnits.Gauage)
+                {
+                    atmosphere = DatabaseLookup.GaugeConstant(this.CurrentTag.Units.Pressure, this.UnitsDatabase);
+                }
+
+                var allCalcs = new CavitationCalcsSet();
+                var Cg = (double)row.Rows[0]["a"];
+                var lstar = (double)row.Rows[0]["dR"];
+
+                foreach (var currentTag in this.Project.Tags)
+                {
+                    List<CavitationCalcs> calcsList = new List<CavitationCalcs>();
+                    // Indexes 0 to 3 cover the four condition columns of a tag. All of them share one
+                    // Calcs, which is built from the current tag's valve and units.
+                    calcsList.Add(new CavitationCalcs(currentTag, 0, calc, Cg, lstar, atmosphere));
+                    calcsList.Add(new CavitationCalcs(currentTag, 1, calc, Cg, lstar, atmosphere));
+                    calcsList.Add(new CavitationCalcs(currentTag, 2, calc, Cg, lstar, atmosphere));
+                    calcsList.Add(new CavitationCalcs(currentTag, 3, calc, Cg, lstar, atmosphere));
+
+                    allCalcs.Add(currentTag.TagInfo.Number, calcsList);
+                }
+
+                List<CavitationCalcs> checkValues = new List<CavitationCalcs>();
+                Tag tag = CurrentTag;
+
+                checkValues.Add(new CavitationCalcs(tag, 0, calc, Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 1, calc, Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 2, calc, Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 3, calc, Cg, lstar, atmosphere));
+
+                var form3 = new CavitationCalcsForm(CurrentTag, checkValues);
+                form3.ShowDialog();
             }
-
-            List<CavitationCalcs> checkValues = new List<CavitationCalcs>();
-            Tag tag = CurrentTag;
-
-            checkValues.Add(new CavitationCalcs(tag, 0, calc, Cg, lstar, 0));
-            checkValues.Add(new CavitationCalcs(tag, 1, calc, Cg, lstar, 0));
-            checkValues.Add(new CavitationCalcs(tag, 2, calc, Cg, lstar, 0));
-            checkValues.Add(new CavitationCalcs(tag, 3, calc, Cg, lstar, 0));
-
-            var form3 = new CavitationCalcsForm(CurrentTag, checkValues);
-            form3.ShowDialog();
-
+            catch (Exception ex)
+            {
+                this.log.LogError(ex);
+                this.DisplayError(this.log);
+            }
         }
 
         /// <summary>

@@ -64,8 +64,7 @@ namespace ValvaTec
                     cells[1] = label.Count > 1 ? label[1] : string.Empty;
                     for (int condition = 0; condition < Constants.Grid.ConditionColumsCount; condition++)
                     {
-                        object value = tag.Conditions[condition].Get(row, tag);
-                        cells[2 + condition] = value is double ? FormatValue.Format((double)value) : Convert.ToString(value);
+                        cells[2 + condition] = ConditionText(tag, condition, row);
                     }
                     conditions.AddRow(cells);
                 }
@@ -128,13 +127,22 @@ namespace ValvaTec
             }
             return string.Empty;
         }
+
+        /// <summary>
+        /// Gets a condition's value in a row of the main grid as the datasheets print it.
+        /// </summary>
+        private static string ConditionText(Tag tag, int condition, int row)
+        {
+            object value = tag.Conditions[condition].Get(row, tag);
+            return value is double ? FormatValue.Format((double)value) : Convert.ToString(value);
+        }
         #endregion
 
         #region ISA Datasheets
         /// <summary>
         /// Creates the ISA datasheets, one page per tag: the known items are filled in first, then
         /// each item of qISAChoices (one row per choice) is printed once under its prompt, then the
-        /// tag's items that have no prompt.
+        /// process data of the four conditions under the labels and units of the known items.
         /// </summary>
         /// <param name="project">The project.</param>
         /// <param name="tags">The tags to print.</param>
@@ -149,8 +157,7 @@ namespace ValvaTec
                 PrintPage page = document.AddPage();
                 page.AddText("ISA Control Valve Datasheet", true);
                 ISAData items = tag.ISAData ?? new ISAData();
-                // The heading items, then the numbered items under their prompts, then the rest
-                // (the units of the process data).
+                // The heading items, then the numbered items under their prompts, then the process data.
                 List<string> keys = new List<string>() { "Project", "Tag", "Service", "Spec", "Fluid" };
                 AddPrintPairs(page, "Project", ISAValue(items, "Project"), "Tag Number", ISAValue(items, "Tag"),
                     "Service", ISAValue(items, "Service"), "Specification", ISAValue(items, "Spec"),
@@ -167,14 +174,31 @@ namespace ValvaTec
                     table.AddRow(key, choice["ISAPrompt"].ToString(), ISAValue(items, key));
                 }
 
-                PrintTable others = page.AddTable();
-                foreach (ISAItem item in items)
-                {
-                    if (!keys.Contains(item.Key))
-                        others.AddRow(item.Key, item.Value);
-                }
+                page.AddText("Process Data", true);
+                PrintTable process = page.AddTable();
+                process.HeaderRow = true;
+                process.AddRow("", "", "Max Flow", "Norm Flow", "Min Flow", "Start-up Flow");
+                AddProcessRow(process, tag, CellValueType.FlowRate, "Flow Rate", ISAValue(items, "FlowRateUnit"));
+                AddProcessRow(process, tag, CellValueType.InletPressure, "Inlet Pressure", ISAValue(items, "InletPressureUnit"));
+                AddProcessRow(process, tag, CellValueType.PressureDrop, "Pressure Drop", ISAValue(items, "PressureDropUnit"));
+                AddProcessRow(process, tag, CellValueType.Temperature, "Temperature", ISAValue(items, "TemperatureUnit"));
+                AddProcessRow(process, tag, CellValueType.FluidConstant1, ISAValue(items, "FluidConst1"), ISAValue(items, "FluidConst1Unit"));
+                AddProcessRow(process, tag, CellValueType.FluidConstant2, ISAValue(items, "FluidConst2"), ISAValue(items, "FluidConst2Unit"));
+                AddProcessRow(process, tag, CellValueType.FluidConstant3, ISAValue(items, "FluidConst3"), ISAValue(items, "FluidConst3Unit"));
             }
             return document;
+        }
+
+        /// <summary>
+        /// Adds a row of the process data: its label and unit, then the value of each condition.
+        /// </summary>
+        private static void AddProcessRow(PrintTable table, Tag tag, CellValueType row, string label, string unit)
+        {
+            List<PrintCell> cells = table.AddRow(label, unit);
+            for (int condition = 0; condition < Constants.Grid.ConditionColumsCount; condition++)
+            {
+                cells.Add(new PrintCell(ConditionText(tag, condition, (int)row)));
+            }
         }
 
         /// <summary>

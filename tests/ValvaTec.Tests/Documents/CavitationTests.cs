@@ -14,7 +14,7 @@ namespace ValvaTec.Tests.Documents
         /// <summary>Conditions (GPM, PSIG, PSI, Deg. F) that cavitate: critical, moderate, mild and onset.</summary>
         static readonly double[,] Cavitating = { { 400, 100, 95, 60 }, { 300, 110, 100, 60 }, { 150, 120, 108, 60 }, { 50, 125, 118, 60 } };
 
-        /// <summary>The sigma dialog (ribbon and button1) and the reports for the tag and all tags show the regimes of the grid's special conditions.</summary>
+        /// <summary>The sigma dialog (ribbon, and button1 with the same absolute pressures) and the reports for the tag and all tags show the regimes of the grid's special conditions.</summary>
         [Fact]
         public void SigmaDialogAndCavitationReportsShowTheTagsRegimes()
         {
@@ -36,8 +36,8 @@ namespace ValvaTec.Tests.Documents
                 Assert.Equal(new[] { "CavitationCalcsForm", "CavitationCalcsForm" }, modals.Seen);
                 Assert.Equal(special, dialogs[0]["Regime"]);
                 Assert.Equal(Color.Red, colours[0]);
-                Assert.Equal(dialogs[0]["Sigma MR"], dialogs[1]["Sigma MR"]);
-                Assert.Equal(4, dialogs[1]["Regime"].Count(s => s.Length > 0));
+                foreach (string row in new[] { "Inlet Pressure P1 (PSI)", "Outlet Pressure P2 (PSI)", "Sigma", "Sigma MR" })
+                    Assert.Equal(dialogs[0][row], dialogs[1][row]);
 
                 FormDriver.Click(form, "ribbonButtonPrintCavitationReport_Click");
                 C1PrintDocument document = Previewed.Dialog(form).Document;
@@ -57,13 +57,17 @@ namespace ValvaTec.Tests.Documents
             }
         }
 
-        /// <summary>Reports are enabled for BAW with liquid or pulp stock, not for GLB, gas or steam; GLB has no cavitation calculation.</summary>
+        /// <summary>Reports are enabled for BAW with liquid or pulp stock, not for GLB, gas or steam; GLB has no cavitation calculation; button1 with no valve shows an error.</summary>
         [Fact]
         public void ReportsAreEnabledOnlyForSupportedStylesAndFluidsAndAValveWithoutDataHasNoCalculation()
         {
             using (var modals = new Modals())
             using (Form1 form = FormDriver.Open())
             {
+                FormDriver.Click(form, "button1_Click");
+                Assert.StartsWith("Error: ", Assert.Single(modals.Seen));
+                Assert.True(form.Visible);
+                modals.Seen.Clear();
                 SizedTag.Size(form, "GLB - Globe, Cage Guided", "4", SizedTag.Pumped);
                 Assert.False(Enabled(form, "ribbonButtonPrintCavitationReport") || Enabled(form, "ribbonButtonPrintCavitationReports"));
                 Assert.Null(FormDriver.Call(form, "CalculateCavitation", form.CurrentTag));

@@ -43,6 +43,7 @@ namespace ValvaTec.Tests.Documents
                 Assert.Contains("Service\tCooling water", page.Text);
                 Assert.Contains("17\tBody Size\t4", page.Text);
                 Assert.Contains("36A\tRated Cv\t800", page.Text);
+                Assert.Contains("Inlet Pressure\tPSIG\t100\t110\t120\t125", page.Text);
 
                 modals.Then(f => { FormDriver.Set(f, "TagNumber", "tag2"); return DialogResult.OK; }).Then(DialogResult.Yes);
                 FormDriver.Click(form, "ribbonButtonTagCopy_Click");

@@ -13,7 +13,7 @@ namespace ValvaTec.Tests.Files
             using (var modals = new Modals())
             using (Form1 form = FormDriver.Open())
             {
-                modals.Then(Answer.Tag("")).Then(DialogResult.OK).Then(Answer.Tag("tag1")).Then(DialogResult.OK).Then(Answer.Tag("FV-2"));
+                modals.Then(Answer.Tag("   ")).Then(DialogResult.OK).Then(Answer.Tag("tag1")).Then(DialogResult.OK).Then(Answer.Tag("FV-2"));
                 FormDriver.Click(form, "ribbonButtonTagNew_Click");
                 Assert.Equal(new[] { "TagForm", "Blank Tag: The tag number cannot be blank.", "TagForm",
                     "Duplicate Tag: The tag [tag1] already exists.", "TagForm" }, modals.Seen);
@@ -29,9 +29,11 @@ namespace ValvaTec.Tests.Files
                 FormDriver.Select(form, "comboBoxTagNumber", "FV-2");
                 Assert.Equal("Steam header", form.TagService);
 
+                form.Project.IsDirty = false;
                 modals.Then(Answer.Tag("FV-3"));
                 FormDriver.Click(form, "ribbonButtonTagCopy_Click");
                 AssertTags(form, "FV-3", "tag1", "FV-2", "FV-3");
+                Assert.True(form.Project.IsDirty);
                 Assert.Equal("Steam header", form.TagService);
 
                 form.TagService = "Changed";
@@ -42,12 +44,14 @@ namespace ValvaTec.Tests.Files
                 Assert.Equal("Steam header", form.TagService);
                 Assert.Equal(3, modals.Seen.Count);
 
+                form.Project.IsDirty = false;
                 modals.Then(Answer.Tag("tag1")).Then(DialogResult.OK).Then(Answer.Tag("FV-4"));
                 FormDriver.Click(form, "ribbonButtonTagRename_Click");
                 FormDriver.Click(form, "ribbonButtonTagRename_Click");
                 Assert.Equal("Duplicate Tag: The tag [tag1] already exists.", modals.Seen[4]);
                 AssertTags(form, "FV-4", "tag1", "FV-2", "FV-4");
                 Assert.Equal("Steam header", form.TagService);
+                Assert.True(form.Project.IsDirty);
 
                 modals.Then(DialogResult.Yes);
                 FormDriver.Click(form, "ribbonButtonTagDelete_Click");

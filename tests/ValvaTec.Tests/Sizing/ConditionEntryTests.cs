@@ -13,7 +13,7 @@ namespace ValvaTec.Tests.Sizing
             using (Form1 form = FormDriver.Open())
             {
                 Assert.False(SizingGrid.Type(form, 1, 2, "abc"));
-                Assert.False(SizingGrid.Type(form, 1, 2, "-5"));
+                Assert.False(SizingGrid.Type(form, 1, 2, "0"));
                 Assert.True(SizingGrid.Type(form, 1, 2, "100"));
                 Assert.True(SizingGrid.Type(form, 2, 2, "100"));
                 Assert.False(SizingGrid.Type(form, 3, 2, "150"));
