@@ -1,7 +1,9 @@
 // Stand-in for the ComponentOne C1FlexGrid control (C1.Win.C1FlexGrid.C1FlexGrid): a user control
 // that hands its work on to a Windows Forms DataGridView. Only the members the program calls.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -43,6 +45,7 @@ namespace C1.Win.C1FlexGrid
         private readonly RowCollection _rows;
         private readonly ColumnCollection _cols;
         private readonly CellStyleCollection _styles = new CellStyleCollection();
+        private readonly Dictionary<Tuple<Font, int>, Font> _fittedFonts = new Dictionary<Tuple<Font, int>, Font>();
         private string _columnInfo = string.Empty;
         private string _styleInfo = string.Empty;
         private int _rowCount;
@@ -321,6 +324,13 @@ namespace C1.Win.C1FlexGrid
                     _view.Rows.Add(rows - _view.Rows.Count);
                 }
                 ApplyFrozen();
+                if (_view.IsHandleCreated && rows > _rows.Fixed && _view.CurrentCellAddress.Y < _rows.Fixed)
+                {
+                    // The cursor starts on the first row and column that scroll, as it does in a
+                    // view that gets its handle with rows (through BeforeSelect). A view without a
+                    // handle waits for that: Mono scrolls one not laid out yet past its fixed columns.
+                    Row = _rows.Fixed;
+                }
             }
             finally
             {
@@ -403,7 +413,7 @@ namespace C1.Win.C1FlexGrid
             DataGridViewCellStyle look = e.CellStyle;
             look.BackColor = !style.BackColor.IsEmpty ? style.BackColor : !basis.BackColor.IsEmpty ? basis.BackColor : look.BackColor;
             look.ForeColor = !style.ForeColor.IsEmpty ? style.ForeColor : !basis.ForeColor.IsEmpty ? basis.ForeColor : look.ForeColor;
-            look.Font = style.Font ?? basis.Font ?? look.Font;
+            look.Font = FitFont(style.Font ?? basis.Font ?? look.Font, _view.Rows[e.RowIndex].Height);
             TextAlignEnum align = style.TextAlign != TextAlignEnum.General ? style.TextAlign : basis.TextAlign;
             if (align == TextAlignEnum.General)
             {
@@ -424,6 +434,27 @@ namespace C1.Win.C1FlexGrid
                 e.Value = value.ToString(format, CultureInfo.CurrentCulture);
                 e.FormattingApplied = true;
             }
+        }
+
+        /// <summary>
+        /// The font, or a smaller one of its family where a line of it is too tall for the row:
+        /// Mono's DataGridView draws no line of text taller than the row less its borders and
+        /// margins (4 or 5 pixels), so 8.25pt text shows nothing in rows of 17 pixels.
+        /// </summary>
+        private Font FitFont(Font font, int rowHeight)
+        {
+            Tuple<Font, int> key = Tuple.Create(font, rowHeight - 5);
+            Font fitted;
+            if (!_fittedFonts.TryGetValue(key, out fitted))
+            {
+                fitted = font;
+                for (float size = font.Size - 0.25f; size > 1 && TextRenderer.MeasureText("Ag", fitted).Height > key.Item2; size -= 0.25f)
+                {
+                    fitted = new Font(font.FontFamily, size, font.Style);
+                }
+                _fittedFonts[key] = fitted;
+            }
+            return fitted;
         }
 
         private void View_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -547,6 +578,21 @@ namespace C1.Win.C1FlexGrid
                     return false;
                 }
                 return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+
+            /// <summary>
+            /// Enter and Tab store the entry (through ValidateEdit; a refused one keeps the editor
+            /// open) before the cursor moves on, so also where it cannot move (the last row, or
+            /// BeforeSelChange refuses). Esc cancels the entry as DataGridView does.
+            /// </summary>
+            protected override bool ProcessDialogKey(Keys keyData)
+            {
+                Keys key = keyData & Keys.KeyCode;
+                if ((key == Keys.Enter || key == Keys.Tab) && IsCurrentCellInEditMode && !EndEdit())
+                {
+                    return true;
+                }
+                return base.ProcessDialogKey(keyData);
             }
         }
         #endregion

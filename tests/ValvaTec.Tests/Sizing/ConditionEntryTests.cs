@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValvaTec.Tests.Sizing
@@ -50,6 +51,23 @@ namespace ValvaTec.Tests.Sizing
                 SizingGrid.Type(form, 3, 4, "20");
                 Assert.Equal(SizingGrid.Number(form, 5, 4) * 114.696 / 94.696, SizingGrid.Number(form, 7, 4), 2);
                 Assert.Equal(3, modals.Seen.Count);
+            }
+        }
+
+        /// <summary>Enter and Tab store an entry through ValidateEdit, also in the last condition row; Esc cancels one.</summary>
+        [Fact]
+        public void EnterAndTabStoreAnEntryAndEscCancelsIt()
+        {
+            using (var modals = new Modals())
+            using (Form1 form = FormDriver.Open())
+            {
+                Assert.True(SizingGrid.Type(form, 7, 2, "3000", Keys.Enter));
+                Assert.False(SizingGrid.Type(form, 1, 2, "abc", Keys.Enter));
+                Assert.True(SizingGrid.Type(form, 1, 2, "100", Keys.Tab));
+                Assert.True(SizingGrid.Type(form, 1, 2, "555", Keys.Escape));
+                Assert.Equal(3000.0, SizingGrid.Of(form)[7, 2]);
+                Assert.Equal(100.0, SizingGrid.Of(form)[1, 2]);
+                Assert.Equal(new[] { "Warning: The value entered is an invalid format.\nPlease enter a valid number." }, modals.Seen);
             }
         }
     }

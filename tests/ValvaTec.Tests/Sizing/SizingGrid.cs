@@ -13,17 +13,18 @@ namespace ValvaTec.Tests.Sizing
             return FormDriver.Get<C1FlexGrid>(form, "c1FlexGrid1");
         }
 
-        public static bool Type(Form1 form, int row, int col, string text)
+        /// <summary>Types the entry and finishes it, or presses the key in the editor; true when the editor closed.</summary>
+        public static bool Type(Form1 form, int row, int col, string text, Keys key = Keys.None)
         {
             C1FlexGrid grid = Of(form);
+            DataGridView view = FormDriver.Get<DataGridView>(grid, "View");
             if (grid.Editor == null)
             {
-                DataGridView view = FormDriver.Get<DataGridView>(grid, "View");
                 view.CurrentCell = view.Rows[row].Cells[col];
                 grid.StartEditing();
             }
             grid.Editor.Text = text;
-            bool done = grid.FinishEditing();
+            bool done = key == Keys.None ? grid.FinishEditing() : (bool)FormDriver.Call(view, "ProcessDialogKey", key) && grid.Editor == null;
             Application.DoEvents();
             return done;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -45,10 +46,13 @@ namespace ValvaTec.Tests.Sizing
             }
         }
 
+        /// <summary>The list shows its text in its rows of 17 pixels, and until a row is clicked OK takes the first valve.</summary>
         [Fact]
         public void ApplyFiltersListsFittingValvesAndSizesTheChosenOne()
         {
             string[] listed = null;
+            string first = null;
+            bool readable = false;
             double open = 0;
             using (var modals = new Modals())
             using (Form1 form = FormDriver.Open())
@@ -71,6 +75,8 @@ namespace ValvaTec.Tests.Sizing
                 {
                     C1FlexGrid grid = FormDriver.Get<C1FlexGrid>(filtered, "c1FlexGridCondition1");
                     listed = Enumerable.Range(1, grid.Rows.Count - 1).Select(r => grid[r, 1] + " " + grid[r, 2]).ToArray();
+                    readable = ShowsText(grid, 0) && ShowsText(grid, 2);
+                    first = ((FilterValvesForm)filtered).ValveStyle + " " + ((FilterValvesForm)filtered).ValveSize;
                     grid.Row = Array.IndexOf(listed, "BOS 4") + 1;
                     open = (double)grid[grid.Row, 8];
                     return DialogResult.OK;
@@ -86,10 +92,24 @@ namespace ValvaTec.Tests.Sizing
                     File.Delete(Paths.FilterSetupPath);
                 }
                 Assert.Equal(new[] { "BAW 4", "BAW 6", "BOS 4", "BOS 6" }, listed);
+                Assert.True(readable);
+                Assert.Equal("BAW 4", first);
                 Assert.Equal("BOS", form.CurrentTag.Valve.Style);
                 Assert.Equal("4", form.CurrentTag.Valve.Size);
                 Assert.Equal("460", form.ValveCv);
                 Assert.Equal(open, SizingGrid.Number(form, 9, 2), 6);
+            }
+        }
+
+        /// <summary>Whether the row shows text on screen: dark pixels inside its cells.</summary>
+        static bool ShowsText(C1FlexGrid grid, int row)
+        {
+            DataGridView view = FormDriver.Get<DataGridView>(grid, "View");
+            Rectangle cells = Rectangle.Inflate(view.GetRowDisplayRectangle(row, true), -2, -2);
+            using (Bitmap shot = new Bitmap(view.Width, view.Height))
+            {
+                view.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                return Enumerable.Range(cells.Left, cells.Width).Any(x => Enumerable.Range(cells.Top, cells.Height).Any(y => shot.GetPixel(x, y).GetBrightness() < 0.3f));
             }
         }
     }
