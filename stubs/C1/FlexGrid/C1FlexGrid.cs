@@ -594,6 +594,21 @@ namespace C1.Win.C1FlexGrid
                 }
                 return base.ProcessDialogKey(keyData);
             }
+
+            /// <summary>
+            /// Mono's CancelEdit (Esc) leaves the focus on the hidden editor, where typing no
+            /// longer starts an entry; the grid takes it back as EndEdit does.
+            /// </summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+            {
+                bool cancel = e.KeyCode == Keys.Escape && IsCurrentCellInEditMode;
+                bool done = base.ProcessDataGridViewKey(e);
+                if (cancel)
+                {
+                    Focus();
+                }
+                return done;
+            }
         }
         #endregion
     }

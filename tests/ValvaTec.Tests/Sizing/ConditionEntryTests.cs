@@ -65,6 +65,7 @@ namespace ValvaTec.Tests.Sizing
                 Assert.False(SizingGrid.Type(form, 1, 2, "abc", Keys.Enter));
                 Assert.True(SizingGrid.Type(form, 1, 2, "100", Keys.Tab));
                 Assert.True(SizingGrid.Type(form, 1, 2, "555", Keys.Escape));
+                Assert.True(FormDriver.Get<DataGridView>(SizingGrid.Of(form), "View").Focused);
                 Assert.Equal(3000.0, SizingGrid.Of(form)[7, 2]);
                 Assert.Equal(100.0, SizingGrid.Of(form)[1, 2]);
                 Assert.Equal(new[] { "Warning: The value entered is an invalid format.\nPlease enter a valid number." }, modals.Seen);
