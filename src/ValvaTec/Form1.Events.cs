@@ -685,10 +685,10 @@ namespace ValvaTec
                 List<CavitationCalcs> checkValues = new List<CavitationCalcs>();
                 Tag tag = CurrentTag;
 
-                checkValues.Add(new CavitationCalcs(tag, 0, calc, Cg, lstar, atmosphere));
-                checkValues.Add(new CavitationCalcs(tag, 1, calc, Cg, lstar, atmosphere));
-                checkValues.Add(new CavitationCalcs(tag, 2, calc, Cg, lstar, atmosphere));
-                checkValues.Add(new CavitationCalcs(tag, 3, calc, Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 0, CreateCalc(tag, 0), Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 1, CreateCalc(tag, 1), Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 2, CreateCalc(tag, 2), Cg, lstar, atmosphere));
+                checkValues.Add(new CavitationCalcs(tag, 3, CreateCalc(tag, 3), Cg, lstar, atmosphere));
 
                 var form3 = new CavitationCalcsForm(CurrentTag, checkValues);
                 form3.ShowDialog();

@@ -36,7 +36,7 @@ namespace ValvaTec.Tests.Documents
                 Assert.Equal(new[] { "CavitationCalcsForm", "CavitationCalcsForm" }, modals.Seen);
                 Assert.Equal(special, dialogs[0]["Regime"]);
                 Assert.Equal(Color.Red, colours[0]);
-                foreach (string row in new[] { "Inlet Pressure P1 (PSI)", "Outlet Pressure P2 (PSI)", "Sigma", "Sigma MR" })
+                foreach (string row in new[] { "Inlet Pressure P1 (PSI)", "Outlet Pressure P2 (PSI)", "Sigma", "Sigma MR", "Regime" })
                     Assert.Equal(dialogs[0][row], dialogs[1][row]);
 
                 FormDriver.Click(form, "ribbonButtonPrintCavitationReport_Click");
