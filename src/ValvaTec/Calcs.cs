@@ -945,7 +945,7 @@ namespace ValvaTec
             {
                 double f = 1000.0 * Math.Pow(10.0, band / 10.0);
                 double spectrum = -8.0 - 10.0 * Math.Log10((1.0 + Math.Pow(0.5 * f / fp, 2.5)) * (1.0 + Math.Pow(0.5 * fp / f, 1.7)));
-                double gx = f < fo ? Math.Pow(fo / fr, 2.0 / 3.0) * Math.Pow(f / fo, 4.0) : f < fr ? Math.Sqrt(f / fr) : 1.0;
+                double gx = f < fo ? Math.Pow(fo / fr, 2.0 / 3.0) * Math.Pow(f / fo, 4.0) : f < fr ? Math.Pow(f / fr, 2.0 / 3.0) : 1.0;
                 double gy = Math.Min((f < fo ? fo : f) / fg, 1.0);
                 double loss = (density2 * c2 + 2.0 * Math.PI * wall * f * PipeDensity * Math.Sqrt(0.01 / f)) / (415.0 * gy) + 1.0;
                 double tl = 10.0 * Math.Log10(8.25e-7 * Math.Pow(c2 / (wall * f), 2.0) * gx / loss) - dTl;

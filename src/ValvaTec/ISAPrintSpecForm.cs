@@ -89,7 +89,8 @@ namespace ValvaTec
                 _isaData = new ISAData();
             foreach (KeyValuePair<string, ComboBox> value in _values)
             {
-                // One item per key, as the main window keeps them; blank items are not added.
+                // One item per key, as the main window keeps them; a blank entry is added only in
+                // place of an item that was there (it was cleared).
                 ISAItem item = _isaData.Find(value.Key);
                 if (item != null)
                     _isaData.Remove(item);

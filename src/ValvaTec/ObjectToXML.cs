@@ -1,5 +1,4 @@
-using System.IO;
-using System.Xml.Serialization;
+using SOLSANEX.FileIO;
 
 namespace ValvaTec
 {
@@ -9,16 +8,11 @@ namespace ValvaTec
     public static class ObjectToXML
     {
         /// <summary>
-        /// The object as XML, written by an XmlSerializer for its type.
+        /// The object as XML, written by the project's serializer for its type.
         /// </summary>
         public static string ToXml(object obj)
         {
-            XmlSerializer serializer = new XmlSerializer(obj.GetType());
-            using (StringWriter writer = new StringWriter())
-            {
-                serializer.Serialize(writer, obj);
-                return writer.ToString();
-            }
+            return new Serializer<object>().Serialize(obj);
         }
     }
 }

@@ -134,9 +134,6 @@ namespace ValvaTec.Tests
         /// <summary>Answers the next modal form by working on it; the function's result closes it.</summary>
         public Modals Then(Func<Form, DialogResult> answer) { _answers.Enqueue(answer); return this; }
 
-        /// <summary>Everything seen, one per line.</summary>
-        public override string ToString() { return string.Join("\n", Seen); }
-
         public void Dispose() { _timer.Stop(); _timer.Dispose(); }
     }
 }

@@ -156,8 +156,8 @@ namespace C1.Win.C1FlexGrid
         /// <summary>
         /// Named styles "Name{Prop:Value;...}" (whitespace between entries), such as
         /// "Bold{Font:Microsoft Sans Serif, 8.25pt, style=Bold;}" or
-        /// "ReadOnly{BackColor:LightGray;TextAlign:RightCenter;DataType:System.Double;Format:N4;}".
-        /// Props: Font, BackColor, ForeColor, TextAlign, DataType, Format.
+        /// "ReadOnly{BackColor:LightGray;TextAlign:RightCenter;Format:N4;}".
+        /// Props: Font, BackColor, ForeColor, TextAlign, Format.
         /// </summary>
         public string StyleInfo
         {

@@ -64,7 +64,7 @@ namespace C1.Win.C1FlexGrid
         #region Internal Methods
         /// <summary>
         /// Sets properties from "Prop:Value;" pairs, such as
-        /// "Font:Microsoft Sans Serif, 8.25pt, style=Bold;BackColor:LightGray;DataType:System.Double;".
+        /// "Font:Microsoft Sans Serif, 8.25pt, style=Bold;BackColor:LightGray;".
         /// </summary>
         internal void Parse(string definition)
         {
@@ -77,11 +77,7 @@ namespace C1.Win.C1FlexGrid
                 }
                 string value = pair.Substring(colon + 1).Trim();
                 PropertyInfo property = GetType().GetProperty(pair.Substring(0, colon).Trim());
-                if (property.PropertyType == typeof(Type))
-                {
-                    property.SetValue(this, Type.GetType(value, true), null);
-                }
-                else if (property.PropertyType == typeof(Font))
+                if (property.PropertyType == typeof(Font))
                 {
                     property.SetValue(this, ParseFont(value), null);
                 }

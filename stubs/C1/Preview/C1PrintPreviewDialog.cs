@@ -60,11 +60,7 @@ namespace C1.C1Preview
         public C1PrintDocument Document
         {
             get { return _document; }
-            set
-            {
-                _document = value;
-                ShowPage(_printPreviewControl.PreviewPane.StartPageIdx);
-            }
+            set { _document = value; }
         }
 
         /// <summary>

@@ -9,8 +9,6 @@ namespace C1.Win.C1Ribbon
     /// </summary>
     public class RibbonButton : RibbonItem
     {
-        private bool _allowSelection = true;
-
         /// <summary>Creates a button without text.</summary>
         public RibbonButton()
         {
@@ -21,9 +19,6 @@ namespace C1.Win.C1Ribbon
         {
             Text = text;
         }
-
-        /// <summary>Whether the button can be selected (highlighted) in a list.</summary>
-        public bool AllowSelection { get { return _allowSelection; } set { _allowSelection = value; } }
 
         internal override ToolStripItem CreateView(bool inMenu)
         {

@@ -32,7 +32,7 @@ namespace C1.Win.C1Ribbon
             if (view == null)
                 return;
             view.Checked = _checked;
-            view.Image = _checked ? CheckImage(true) : CheckImage(false);
+            view.Image = CheckImage(_checked);
         }
 
         protected override void OnClick(EventArgs e)

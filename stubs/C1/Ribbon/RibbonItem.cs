@@ -34,6 +34,12 @@ namespace C1.Win.C1Ribbon
             set { _toolTip = value ?? string.Empty; if (_view != null) _view.ToolTipText = _toolTip; }
         }
 
+        /// <summary>
+        /// Whether the item can be selected in a list; kept only, as a heading is shown by a
+        /// label, which cannot be selected.
+        /// </summary>
+        public bool AllowSelection { get; set; } = true;
+
         /// <summary>Whether the item can be used.</summary>
         public bool Enabled
         {

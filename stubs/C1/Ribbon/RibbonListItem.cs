@@ -12,7 +12,6 @@ namespace C1.Win.C1Ribbon
     public class RibbonListItem : RibbonItem
     {
         private readonly List<RibbonItem> _items = new List<RibbonItem>();
-        private bool _allowSelection = true;
 
         /// <summary>Creates an empty entry.</summary>
         public RibbonListItem()
@@ -28,8 +27,6 @@ namespace C1.Win.C1Ribbon
         /// <summary>The items of the entry.</summary>
         public List<RibbonItem> Items { get { return _items; } }
 
-        /// <summary>Whether the entry can be selected; a heading cannot.</summary>
-        public bool AllowSelection { get { return _allowSelection; } set { _allowSelection = value; } }
 
         internal override void AddViews(ToolStripItemCollection target, bool inMenu)
         {
