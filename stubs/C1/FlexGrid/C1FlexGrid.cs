@@ -45,7 +45,7 @@ namespace C1.Win.C1FlexGrid
         private readonly RowCollection _rows;
         private readonly ColumnCollection _cols;
         private readonly CellStyleCollection _styles = new CellStyleCollection();
-        private readonly Dictionary<Tuple<Font, int>, Font> _fittedFonts = new Dictionary<Tuple<Font, int>, Font>();
+        private static readonly Dictionary<Tuple<string, float, FontStyle, int>, Font> _fittedFonts = new Dictionary<Tuple<string, float, FontStyle, int>, Font>();
         private string _columnInfo = string.Empty;
         private string _styleInfo = string.Empty;
         private int _rowCount;
@@ -443,13 +443,17 @@ namespace C1.Win.C1FlexGrid
         /// </summary>
         private Font FitFont(Font font, int rowHeight)
         {
-            Tuple<Font, int> key = Tuple.Create(font, rowHeight - 5);
+            Tuple<string, float, FontStyle, int> key = Tuple.Create(font.Name, font.Size, font.Style, rowHeight - 5);
             Font fitted;
             if (!_fittedFonts.TryGetValue(key, out fitted))
             {
                 fitted = font;
-                for (float size = font.Size - 0.25f; size > 1 && TextRenderer.MeasureText("Ag", fitted).Height > key.Item2; size -= 0.25f)
+                for (float size = font.Size - 0.25f; size > 1 && TextRenderer.MeasureText("Ag", fitted).Height > key.Item4; size -= 0.25f)
                 {
+                    if (fitted != font)
+                    {
+                        fitted.Dispose();
+                    }
                     fitted = new Font(font.FontFamily, size, font.Style);
                 }
                 _fittedFonts[key] = fitted;
