@@ -441,7 +441,7 @@ namespace C1.Win.C1FlexGrid
         /// Mono's DataGridView draws no line of text taller than the row less its borders and
         /// margins (4 or 5 pixels), so 8.25pt text shows nothing in rows of 17 pixels.
         /// </summary>
-        private Font FitFont(Font font, int rowHeight)
+        private static Font FitFont(Font font, int rowHeight)
         {
             Tuple<string, float, FontStyle, int> key = Tuple.Create(font.Name, font.Size, font.Style, rowHeight - 5);
             Font fitted;
