@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace SOLSANEX.FileIO
@@ -94,23 +97,65 @@ namespace SOLSANEX.FileIO
 
         public void BinarySerialize(T obj, string fileName)
         {
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            BinaryFormatter bf = new BinaryFormatter();
+            using (FileStream fs = new FileStream(fileName, FileMode.Create))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, obj);
-
-            fs.Close();
+                bf.Serialize(fs, obj);
+            }
         }
 
         public static T BinaryDeserialize(string fileName)
         {
-            FileStream fs = new FileStream(fileName, FileMode.Open);
-            BinaryFormatter bf = new BinaryFormatter();
+            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                // Only the types that T itself is made of may be created from the file.
+                bf.Binder = new FieldTypesBinder();
 
-            T obj = (T)bf.Deserialize(fs);
-            fs.Close();
+                return (T)bf.Deserialize(fs);
+            }
+        }
 
-            return obj;
+        /// <summary>
+        /// Binds only T and the types its serialized fields hold (with their element and generic
+        /// argument types, and so on down), so a binary file cannot name any other type.
+        /// </summary>
+        private sealed class FieldTypesBinder : SerializationBinder
+        {
+            private readonly Dictionary<string, Type> _types = new Dictionary<string, Type>();
+
+            public FieldTypesBinder()
+            {
+                Add(typeof(T));
+            }
+
+            private void Add(Type type)
+            {
+                if (type.FullName == null || _types.ContainsKey(type.FullName))
+                    return;
+                _types.Add(type.FullName, type);
+                if (type.HasElementType)
+                    Add(type.GetElementType());
+                foreach (Type argument in type.GetGenericArguments())
+                    Add(argument);
+                for (Type declaring = type; declaring != null; declaring = declaring.BaseType)
+                {
+                    foreach (FieldInfo field in declaring.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (!field.IsNotSerialized)
+                            Add(field.FieldType);
+                    }
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type;
+                if (!_types.TryGetValue(typeName, out type))
+                    throw new SerializationException(string.Format("The type {0} is not part of {1}.", typeName, typeof(T).FullName));
+                return type;
+            }
         }
 
         public T DeSerialize(string xml)

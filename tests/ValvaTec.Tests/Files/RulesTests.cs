@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using SOLSANEX.FileIO;
 using Xunit;
 
@@ -37,6 +38,22 @@ namespace ValvaTec.Tests.Files
                 tag.InstallCharacteristics.Model, tag.InstallCharacteristics.PredictedFlowRate, tag.InstallCharacteristics.PrintOnDataSheet,
                 tag.InstallCharacteristics.PrintGainOnDataSheet });
             Assert.True(double.IsNaN(read.Tags[1].Conditions[0].FlowRate));
+        }
+
+        [Fact]
+        public void BinaryFileReadsBackOnlyTheTypesOfItsObject()
+        {
+            string dir = Answer.TempDir(), path = Path.Combine(dir, "project.bin"), other = Path.Combine(dir, "other.bin");
+            var project = new Project { ProjectName = "bin" };
+            project.Tags.Add(FullTag());
+            new Serializer<Project>().BinarySerialize(project, path);
+            new Serializer<Version>().BinarySerialize(new Version(1, 2), other);
+            try
+            {
+                Assert.Equal(0, project.Tags[0].CompareTo(Serializer<Project>.BinaryDeserialize(path).Tags[0]));
+                Assert.Contains("System.Version", Assert.Throws<SerializationException>(() => Serializer<Project>.BinaryDeserialize(other)).Message);
+            }
+            finally { Directory.Delete(dir, true); }
         }
 
         [Fact]
