@@ -110,7 +110,8 @@ namespace Database
 
         public int TruncateTable(string tableName)
         {
-            return ExcuteNonQuery("truncate table " + QuoteIdentifier(tableName));
+            // Jet has no TRUNCATE; DELETE without a WHERE empties the table.
+            return ExcuteNonQuery("delete from " + QuoteIdentifier(tableName));
         }
 
         public void Update(DataSet ds)

@@ -60,6 +60,17 @@ namespace ValvaTec.Tests.Sizing
             Assert.Equal(new[] { "Equal %", "Linear" }, DatabaseLookup.LoadValveTrimChars(tag, Valves).Rows.Cast<DataRow>().Select(r => (string)r["TChar"]));
         }
 
+        [Fact]
+        public void TruncateTableEmptiesTheTable()
+        {
+            using (var units = new Database.AccessDatabase(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UnitsData.mdb"), ""))
+            {
+                units.TruncateTable("StockFactor");
+                Assert.Empty(units.FillDataTable("select * from StockFactor").Rows);
+                Assert.NotEmpty(units.FillDataTable("select * from SuperHeatedSteam").Rows);
+            }
+        }
+
         [Theory]
         [InlineData("BAW BOS", ValveBodySizeFilter.HalfLineSizeToLine, "6", "BAW 4 Equal % Full,BAW 6 Equal % Full,BOS 3 Equal % Full,BOS 3 Equal % Reduced,BOS 4 Equal % Full,BOS 6 Equal % Full")]
         [InlineData("BAW BOS", ValveBodySizeFilter.EqualToLineSize, "4", "BAW 4 Equal % Full,BOS 4 Equal % Full")]
