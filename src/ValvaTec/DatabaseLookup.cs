@@ -72,15 +72,15 @@ namespace ValvaTec
             DataRow unitRow = null;
 
             unitDataSet = unitsDatabase.FillDataSetFromQuery("qPressureUnitByPressureUnit", "paramPressureUnit", pressureUnit);
-            if (unitDataSet.Tables.Count > 0)
+            if (unitDataSet.Tables.Count > 0 && unitDataSet.Tables[0].Rows.Count > 0)
                 unitRow = unitDataSet.Tables[0].Rows[0];
             return unitRow;
         }
 
         public static double PressureConstant(string pressureUnit, AccessDatabase unitsDatabase)
         {
-            // No null check: an unknown pressure unit makes LoadPressureUnit return null and this
-            // indexer throws.
+            // No null check: an unknown or empty pressure unit makes LoadPressureUnit return null
+            // and this indexer throws.
             return (double)LoadPressureUnit(pressureUnit, unitsDatabase)["PressureConstant"];
         }
 
@@ -367,13 +367,13 @@ namespace ValvaTec
         {
             string sql = string.Empty;
             Valve valve = tag.Valve;
-            sql = "SELECT AllValves.* FROM AllValves WHERE ";
+            // 1=1 starts the conditions, so each clause below, the style's too, begins with AND.
+            sql = "SELECT AllValves.* FROM AllValves WHERE 1=1";
             if (!string.IsNullOrEmpty(valve.Style))
             {
                 // The style is quoted with double quotes, so EscapeSqlText doubles both quote
-                // kinds. This clause carries no leading AND, so the size clause that always
-                // follows depends on it being the first condition.
-                sql += string.Format("[ValveStyle]=\"{0}\"", EscapeSqlText(valve.Style));
+                // kinds.
+                sql += string.Format(" AND [ValveStyle]=\"{0}\"", EscapeSqlText(valve.Style));
             }
             if (!string.IsNullOrEmpty(valve.Size))
             {

@@ -551,7 +551,7 @@ namespace ValvaTec
 
         /// <summary>
         /// Reads from the grid on the visible tab, falling back to the first grid. With the header
-        /// row selected, it returns the header text.
+        /// row selected, it returns the header text; an empty row (a blank condition) gives "".
         /// </summary>
         private string GetSelectedRowCellValue(int col)
         {
@@ -576,7 +576,7 @@ namespace ValvaTec
 
             int row = c1FlexGrid.RowSel;
 
-            return c1FlexGrid[row, col].ToString();
+            return Convert.ToString(c1FlexGrid[row, col]);
         }	// GetSelectedRowCellValue()
         
         private void buttonOk_Click(object sender, EventArgs e)
@@ -723,6 +723,7 @@ namespace ValvaTec
             this.c1FlexGridCondition2.Size = new System.Drawing.Size(951, 334);
             this.c1FlexGridCondition2.StyleInfo = resources.GetString("c1FlexGridCondition2.StyleInfo");
             this.c1FlexGridCondition2.TabIndex = 1;
+            this.c1FlexGridCondition2.Click += new System.EventHandler(c1FlexGridCondition_Click);
             // 
             // tabPage3
             // 
@@ -747,6 +748,7 @@ namespace ValvaTec
             this.c1FlexGridCondition3.Size = new System.Drawing.Size(951, 334);
             this.c1FlexGridCondition3.StyleInfo = resources.GetString("c1FlexGridCondition3.StyleInfo");
             this.c1FlexGridCondition3.TabIndex = 1;
+            this.c1FlexGridCondition3.Click += new System.EventHandler(c1FlexGridCondition_Click);
             // 
             // tabPage4
             // 
@@ -771,6 +773,7 @@ namespace ValvaTec
             this.c1FlexGridCondition4.Size = new System.Drawing.Size(951, 334);
             this.c1FlexGridCondition4.StyleInfo = resources.GetString("c1FlexGridCondition4.StyleInfo");
             this.c1FlexGridCondition4.TabIndex = 1;
+            this.c1FlexGridCondition4.Click += new System.EventHandler(c1FlexGridCondition_Click);
             // 
             // panel1
             // 

@@ -830,10 +830,10 @@ namespace ValvaTec
                                 ret.Add(AccessDatabase.ToString(dsFluidPressureSpecific.Rows[0]["FC2Unit"]));
                             else
                             {
-                                // This lookup result is used without a null check, unlike the
-                                // other pressure lookups.
+                                // With no pressure unit chosen yet the lookup gives null and the
+                                // unit stays blank, as in the other pressure lookups.
                                 DataRow dsPressure = DatabaseLookup.LoadPressureUnit(tag.Units.Pressure, UnitsDatabase);
-                                ret.Add(AccessDatabase.ToString(dsPressure["AbsolutePressureUnit"]));
+                                ret.Add(dsPressure == null ? string.Empty : AccessDatabase.ToString(dsPressure["AbsolutePressureUnit"]));
                             }
                         }
                     }
@@ -850,7 +850,7 @@ namespace ValvaTec
                             else
                             {
                                 DataRow dsPressure = DatabaseLookup.LoadPressureUnit(tag.Units.Pressure, UnitsDatabase);
-                                ret.Add(AccessDatabase.ToString(dsPressure["AbsolutePressureUnit"]));
+                                ret.Add(dsPressure == null ? string.Empty : AccessDatabase.ToString(dsPressure["AbsolutePressureUnit"]));
                             }
                         }
                     }

@@ -226,7 +226,7 @@ namespace ValvaTec
 
         /// <summary>
         /// Rewrites loaded trim styles for certain valve styles so older project files match the
-        /// current trim names. Style or TrimStyle must not be null, or ToUpper throws.
+        /// current trim names. A style or trim style that is not set is left as it is.
         /// </summary>
         private void FixupTag(Project project)
         {
@@ -235,12 +235,12 @@ namespace ValvaTec
             foreach( Tag tag in project.Tags)
             { //valve trim style doesn't exist for all the valves.
                 
-                switch (tag.Valve.Style.ToUpper())
+                switch ((tag.Valve.Style ?? string.Empty).ToUpper())
                 {
                     case "BOS":
                         // For BOS, only "US" is mapped; any other trim style is kept. The other
                         // listed styles are overwritten unconditionally.
-                        if (tag.Valve.TrimStyle.ToUpper() == "US")
+                        if ((tag.Valve.TrimStyle ?? string.Empty).ToUpper() == "US")
                         {
                             tag.Valve.TrimStyle = flowIntoFlat;
                         }
@@ -333,10 +333,10 @@ namespace ValvaTec
         {
             project.ProjectName = Path.GetFileNameWithoutExtension(path);
             Serializer<Project> pwtr = new Serializer<Project>();
-            // The dirty flag is cleared before writing. If Write throws, the project is reported
-            // clean although the file was not saved.
-            project.IsDirty = false;
+            // The dirty flag is cleared only once the file is written, so a failed write still
+            // prompts to save.
             pwtr.Write(project, path);
+            project.IsDirty = false;
             
             CloneIt<Tag> cloner = new CloneIt<Tag>();
             // After a save, the undo baseline becomes a deep clone of the saved tag.

@@ -250,8 +250,8 @@ namespace ValvaTec
                 {
                     try
                     {
-                        // bolGraph is set before the calculation, so it stays true even when the
-                        // calculation fails and only the warning is shown.
+                        // bolGraph is cleared again when the calculation fails, so after the warning
+                        // the datasheet prints without the tag's earlier or partial graph.
                         bolGraph = true;
                         CalculateInstallCharacteristic(CurrentTag);
                         CalculateGain(CurrentTag);
@@ -259,11 +259,12 @@ namespace ValvaTec
                     catch (InstalledCharacteristicException x)
                     {
                         MessageBoxEx.ShowWarningOK(x.Message, "Install Characteristics");
+                        bolGraph = false;
                     }
 
                     if (CurrentTag.InstallCharacteristics != null)
                     {
-                        CurrentTag.InstallCharacteristics.PrintOnDataSheet = true;
+                        CurrentTag.InstallCharacteristics.PrintOnDataSheet = bolGraph;
                     }
                 }
                 else

@@ -154,12 +154,12 @@ namespace ValvaTec
 
             foreach (ConditionData data in tag.Conditions)
             {
-                if (data.CriticalPressureDrop > 0)
+                if (data.CriticalPressureDrop > 0 && AreNumsValid(data))
                     countTag++;
             }
 
-            // Only conditions with a positive critical pressure drop count towards this minimum.
-            // The later checks run only on the conditions that pass AreNumsValid.
+            // Only conditions with a positive critical pressure drop and the numbers that
+            // AreNumsValid asks for count towards this minimum, as only those reach the fits.
             if (countTag < 2)
             {
                 throw new InstalledCharacteristicException("At least two process conditions are required to perform installed characteristic calculations.");

@@ -247,10 +247,9 @@ namespace ValvaTec
                     case CellValueType.FluidConstant1:
                         if (this.CurrentTag.Fluid.FluidType == FluidTypes.Steam)
                         {
-                            // The comparison only applies once an inlet specific volume already
-                            // exists. A NaN FluidConstant3 makes >= false, so the edit is then
-                            // accepted.
-                            if (!double.IsNaN(conditionData.FluidConstant1))
+                            // The comparison only applies once an outlet specific volume exists,
+                            // so a first inlet entry is checked against it too.
+                            if (!double.IsNaN(conditionData.FluidConstant3))
                             {
                                 if (newValue >= conditionData.FluidConstant3)
                                 {

@@ -62,8 +62,12 @@ namespace ValvaTec
         {
             Console.WriteLine(Text);
             // The text is trimmed after the selection change has finished, because setting Text
-            // inside the handler would be overwritten by the selection.
-            BeginInvoke(new Void(this.TextLeftOfHyphen));
+            // inside the handler would be overwritten by the selection. Before the control has a
+            // window there is no message loop to post to, so it is trimmed at once.
+            if (IsHandleCreated)
+                BeginInvoke(new Void(this.TextLeftOfHyphen));
+            else
+                TextLeftOfHyphen();
             if (TextWithHyphenChanged != null)
             {
                 TextWithHyphenChanged(this, null);

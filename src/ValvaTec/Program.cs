@@ -15,7 +15,10 @@ namespace ValvaTec
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.Run(new Form1());
+            Form1 form = new Form1();
+            // A form that could not open its databases has closed itself, which disposed it.
+            if (!form.IsDisposed)
+                Application.Run(form);
         }
     }
 }

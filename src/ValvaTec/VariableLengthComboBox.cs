@@ -12,6 +12,7 @@ namespace ValvaTec
     {
         private bool notifyTextChanged = true;
         private bool droppedDown = false;
+        private string shortItem = null;
         private bool _allowSplit = true;
         public bool AllowSplit
         {
@@ -23,11 +24,11 @@ namespace ValvaTec
         {
             droppedDown = true;
             
-            string longText = this.Text;
             // Takes out the short text that SetShortText added, so the open list holds only the
             // full entries.
-            if (Items.Contains(longText))
-                Items.Remove(longText);
+            if (shortItem != null)
+                Items.Remove(shortItem);
+            shortItem = null;
             base.OnDropDown(e);
         }
         protected override void OnDropDownClosed(EventArgs e)
@@ -60,8 +61,15 @@ namespace ValvaTec
                 if (splitIndex < 0)
                     return;
                 longText = longText.Substring(0, splitIndex);
+                // The short text of an earlier choice goes, so only one is ever added.
+                if (shortItem != null)
+                    Items.Remove(shortItem);
+                shortItem = null;
                 if (!Items.Contains(longText))
+                {
                     Items.Add(longText);
+                    shortItem = longText;
+                }
                 this.Text = longText;
             }
         }

@@ -10,7 +10,7 @@ namespace ValvaTec.Tests.Documents
     /// <summary>Job 16: tag and project datasheets, ISA datasheets and the remembered graph choice.</summary>
     public class DatasheetTests
     {
-        /// <summary>The tag datasheet with its values, then with graph, model and gain; the ISA datasheet for the tag and for all tags.</summary>
+        /// <summary>The tag datasheet with its values, then with graph, model and gain, and without the graph when its calculation fails; the ISA datasheet for the tag and for all tags.</summary>
         [Fact]
         public void TagDatasheetWithAndWithoutGraphAndIsaDatasheetsShowTheTag()
         {
@@ -37,6 +37,10 @@ namespace ValvaTec.Tests.Documents
                 Assert.Single(page.Items.OfType<PrintImage>());
                 Assert.Contains(Constants.SystemModelText.ModelOne, page.Text);
                 Assert.Contains("Gain\t" + tag.InstallCharacteristics.Gain + "\tGain Ratio\t" + tag.InstallCharacteristics.GainRatio, page.Text);
+                tag.Conditions[0].InletPressure = 130;
+                Assert.Empty(Assert.Single(PrintTag(form).Pages).Items.OfType<PrintImage>());
+                Assert.StartsWith("Install Characteristics: ", modals.Seen[modals.Seen.Count - 2]);
+                tag.Conditions[0].InletPressure = 100;
 
                 FormDriver.Click(form, "ribbonButtonPrintISADataSheet_Click");
                 page = Assert.Single(Previewed.Dialog(form).Document.Pages);
@@ -49,7 +53,7 @@ namespace ValvaTec.Tests.Documents
                 FormDriver.Click(form, "ribbonButtonTagCopy_Click");
                 FormDriver.Click(form, "ribbonButtonPrintISADataSheets_Click");
                 Assert.Equal(new[] { "tag1", "tag2" }, Previewed.Dialog(form).Document.Pages.Select(p => p.Text.Contains("Tag Number\ttag2") ? "tag2" : "tag1"));
-                Assert.Equal(4, modals.Seen.Count(s => s == "C1PrintPreviewDialog"));
+                Assert.Equal(5, modals.Seen.Count(s => s == "C1PrintPreviewDialog"));
             }
         }
 

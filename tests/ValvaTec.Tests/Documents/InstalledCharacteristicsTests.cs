@@ -62,7 +62,7 @@ namespace ValvaTec.Tests.Documents
             }
         }
 
-        /// <summary>Models One to Four from how inlet and outlet pressures move with flow; falling outlet, rising inlet, a repeated lowest flow and one valid condition are refused.</summary>
+        /// <summary>Models One to Four from how inlet and outlet pressures move with flow; falling outlet, rising inlet, a repeated flow and one valid condition (by its numbers or its critical drop) are refused.</summary>
         [Fact]
         public void CalculateInstallCharacteristicChoosesTheFlowModelAndRefusesBadData()
         {
@@ -81,9 +81,12 @@ namespace ValvaTec.Tests.Documents
 
                 Assert.Contains("inlet pressure that is less than", Refused(form, new double[] { 120, 110, 100, 90 }, new double[] { 20, 40, 60, 80 }));
                 Assert.Contains("outlet pressure that is greater", Refused(form, new double[] { 100, 110, 120, 125 }, new double[] { 60, 40, 30, 20 }));
-                tag.Conditions[2].FlowRate = 50;
-                Assert.Contains("same flow rate of [50]", Refused(form, new double[] { 100, 110, 125, 125 }, new double[] { 20, 40, 90, 90 }));
+                tag.Conditions[2].FlowRate = 300;
+                Assert.Contains("same flow rate of [300]", Refused(form, new double[] { 100, 110, 110, 125 }, new double[] { 20, 40, 40, 90 }));
                 tag.Conditions[2].FlowRate = 150;
+                for (int i = 1; i < 4; i++)
+                    tag.Conditions[i].FlowRate = double.NaN;
+                Assert.Contains("At least two process conditions", Refused(form, new double[] { 100, 110, 120, 125 }, new double[] { 20, 40, 70, 90 }));
                 for (int i = 1; i < 4; i++)
                     tag.Conditions[i].CriticalPressureDrop = double.NaN;
                 Assert.Contains("At least two process conditions", Refused(form, new double[] { 100, 110, 120, 125 }, new double[] { 20, 40, 70, 90 }));

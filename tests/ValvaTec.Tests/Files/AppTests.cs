@@ -112,6 +112,22 @@ namespace ValvaTec.Tests.Files
             finally { Directory.Delete(dir, true); Answer.ClearUserFiles(); }
         }
 
+        [Fact]
+        public void StartWithoutTheValveDatabaseShowsTheErrorAndEnds()
+        {
+            string valves = Path.Combine(Application.StartupPath, "Alpha-I Valves.mdb");
+            File.Move(valves, valves + ".away");
+            try
+            {
+                using (var modals = new Modals())
+                {
+                    typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+                    Assert.Contains("Alpha-I Valves.mdb", modals.Seen.Single());
+                }
+            }
+            finally { File.Move(valves + ".away", valves); }
+        }
+
         /// <summary>The lines the viewer stand-ins recorded, once there are as many as expected (or after 5 s).</summary>
         static string[] Recorded(string record, int count)
         {

@@ -74,6 +74,13 @@ namespace ValvaTec.Tests.Files
                     FormDriver.Click(form, "ribbonButtonProjectSave_Click");
                     Assert.Equal(new[] { "DialogForm" }, modals.Seen);
                     Assert.Equal("Boiler feed", new Serializer<Project>().Read(first).Tags[0].TagInfo.Service);
+                    Assert.False(form.Project.IsDirty);
+
+                    form.ProjectPath = Path.Combine(dir, "gone", "first.alphaI");
+                    form.Project.IsDirty = true;
+                    Assert.Throws<DirectoryNotFoundException>(() => FormDriver.Call(form, "ribbonButtonProjectSave_Click", null, System.EventArgs.Empty));
+                    Assert.True(form.Project.IsDirty);
+                    form.ProjectPath = first;
 
                     modals.Then(DialogResult.Cancel);
                     FormDriver.Click(form, "ribbonButtonProjectSaveAs_Click");

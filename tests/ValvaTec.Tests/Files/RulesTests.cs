@@ -72,7 +72,7 @@ namespace ValvaTec.Tests.Files
         {
             string[,] cases = { { "BOS", "US", "Flow into Flat" }, { "bos", "us", "Flow into Flat" }, { "BOS", "Reduced", "Reduced" },
                 { "BHP", "US", "Flow into Flat" }, { "PEC", "DS", "Shaft Down Stream" }, { "RCV", "", "Shaft Down Stream" },
-                { "VPB", "DS", "Shaft Down Stream" }, { "BAW", "US", "US" }, { "GLB", "Flow to Open", "Flow to Open" } };
+                { "VPB", "DS", "Shaft Down Stream" }, { "BAW", "US", "US" }, { "GLB", "Flow to Open", "Flow to Open" }, { null, "US", "US" }, { "BOS", null, null } };
             var project = new Project();
             for (int i = 0; i < cases.GetLength(0); i++)
                 project.Tags.Add(new Tag { Valve = new Valve { Style = cases[i, 0], TrimStyle = cases[i, 1] } });

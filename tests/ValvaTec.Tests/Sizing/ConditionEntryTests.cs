@@ -6,7 +6,7 @@ namespace ValvaTec.Tests.Sizing
     /// <summary>Job 9: the condition columns take numbers with ValidateEdit's messages and fill in the fluid constants.</summary>
     public class ConditionEntryTests
     {
-        /// <summary>Refused entries show their messages; water at 60 F: G 1.000, pv 0.256, pc 3200.1; air: G 1, k 1.4, Z; saturated steam at 114.7 psia: 337.9 F, 3.88 ft3/lb.</summary>
+        /// <summary>Refused entries show their messages; water at 60 F: G 1.000, pv 0.256, pc 3200.1; at 200 F 5 psig passes pv 11.5 psia; air: G 1, k 1.4, Z; saturated steam at 114.7 psia: 337.9 F, 3.88 ft3/lb.</summary>
         [Fact]
         public void InvalidEntriesAreRefusedAndFluidConstantsFilledIn()
         {
@@ -32,6 +32,9 @@ namespace ValvaTec.Tests.Sizing
                 Assert.Equal(0.2563, SizingGrid.Number(form, 6, 2), 2);
                 Assert.Equal(3200.1, SizingGrid.Number(form, 7, 2), 1);
                 Assert.Equal(0.2563, form.CurrentTag.Conditions[0].FluidConstant2, 2);
+                SizingGrid.Type(form, 4, 3, "200");
+                SizingGrid.Type(form, 3, 3, "2");
+                Assert.True(SizingGrid.Type(form, 2, 3, "5"));
 
                 FormDriver.Select(form, "comboBoxFluidType", "Gas");
                 FormDriver.Select(form, "comboBoxFluidName", "Air");
@@ -49,6 +52,8 @@ namespace ValvaTec.Tests.Sizing
                 Assert.InRange(SizingGrid.Number(form, 5, 4), 3.86, 3.91);
                 Assert.Equal(1.135, SizingGrid.Number(form, 6, 4), 3);
                 SizingGrid.Type(form, 3, 4, "20");
+                Assert.Equal(SizingGrid.Number(form, 5, 4) * 114.696 / 94.696, SizingGrid.Number(form, 7, 4), 2);
+                SizingGrid.Type(form, 2, 4, "100");
                 Assert.Equal(SizingGrid.Number(form, 5, 4) * 114.696 / 94.696, SizingGrid.Number(form, 7, 4), 2);
                 Assert.Equal(3, modals.Seen.Count);
             }

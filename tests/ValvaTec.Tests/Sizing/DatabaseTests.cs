@@ -88,6 +88,7 @@ namespace ValvaTec.Tests.Sizing
         [InlineData(Diameter.IN, "6.00", "BAW", "", "", "BAW 4 Equal % Full,BAW 6 Equal % Full")]
         [InlineData(Diameter.MM, "100.00", "BOS", "80", "Reduced", "BOS 80 Equal % Reduced")]
         [InlineData(Diameter.MM, "100.00", "RCV", "50", "", "RCV 50 Equal % Full,RCV 50 Linear Full")]
+        [InlineData(Diameter.IN, "1.00", "", "", "", "GLB 1 Equal % Full,GLB 1 Linear Full")]
         public void SelectedValveSqlFindsTheCandidateValves(Diameter diameter, string inletPipe, string style, string size, string trimSize, string expected)
         {
             Tag tag = NewTag("Liquid", "GPM", diameter);

@@ -60,6 +60,11 @@ namespace ValvaTec.Tests.Sizing
                 Assert.Equal(PressureEntry.OutletPressure, form.CurrentTag.PressureEntry);
                 Assert.Equal("Nm3/hr", form.CurrentTag.Units.Flow);
                 Assert.Equal("Deg. C", form.CurrentTag.Units.Temperature);
+
+                FormDriver.Select(form, "comboBoxFluidType", "Liquid");
+                form.UnitsPressure = "";
+                SizingGrid.Check(form, "ribbonCheckBoxPressureUnit_Click", "ribbonCheckBoxPressureUnitGauge");
+                AssertRow(grid, 6, "Vapor Pressure", "");
                 Assert.Empty(modals.Seen);
             }
         }

@@ -46,7 +46,7 @@ namespace ValvaTec.Tests.Sizing
             }
         }
 
-        /// <summary>The list shows its text in its rows of 17 pixels, and until a row is clicked OK takes the first valve.</summary>
+        /// <summary>The list shows its text in its rows of 17 pixels, and until a row is clicked OK takes the first valve; an empty row of a blank condition gives no valve.</summary>
         [Fact]
         public void ApplyFiltersListsFittingValvesAndSizesTheChosenOne()
         {
@@ -98,6 +98,18 @@ namespace ValvaTec.Tests.Sizing
                 Assert.Equal("4", form.CurrentTag.Valve.Size);
                 Assert.Equal("460", form.ValveCv);
                 Assert.Equal(open, SizingGrid.Number(form, 9, 2), 6);
+
+                FormDriver.Select(form, "comboBoxValveStyle", "BAW - Butterfly, Wafer Body");
+                FormDriver.Select(form, "comboBoxValveStyle", "Apply Filters");
+                modals.Then(DialogResult.OK).Then(filtered =>
+                {
+                    FormDriver.Get<TabControl>(filtered, "tabControl1").SelectedIndex = 1;
+                    FormDriver.Get<C1FlexGrid>(filtered, "c1FlexGridCondition2").Row = 1;
+                    return DialogResult.OK;
+                });
+                try { FormDriver.Click(form, "ribbonButtonSizingCalculation_Click"); }
+                finally { File.Delete(Paths.FilterSetupPath); }
+                Assert.Equal("Warning: When solving for Cv, Valve Style must be selected.", modals.Seen.Last());
             }
         }
 
