@@ -111,6 +111,7 @@ namespace ValvaTec
             defaultunitsSetupDialog.form = this;
   
             defaultunitsSetupDialog.ShowDialog();
+            defaultunitsSetupDialog.Dispose();
         }
 
         private void ribbonGroupDefaultUnits_DialogLauncherClick(object sender, EventArgs e)
@@ -390,6 +391,7 @@ namespace ValvaTec
                             this.ExchangeData(DialogExchangeDirection.FromDialog);
                             this.PerformSizingCalculations();
                         }
+                        filterValvesDialog.Dispose();
                     }
                 }
             }

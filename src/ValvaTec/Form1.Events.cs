@@ -490,10 +490,10 @@ namespace ValvaTec
                                 }
                             }
                         }
-                        // This runs for every edited field of superheated steam, not only pressure
-                        // changes. The constants are cleared on every edit and refilled only once
-                        // temperature, drop and inlet pressure are all positive.
-                        if (string.Compare(this.CurrentTag.Fluid.Name, "superheated", true) == 0)
+                        // This runs for every edited field of superheated steam but the fluid
+                        // constants, so a constant the user enters is kept. The constants are cleared
+                        // and refilled only once temperature, drop and inlet pressure are all positive.
+                        if (string.Compare(this.CurrentTag.Fluid.Name, "superheated", true) == 0 && cellValueType < CellValueType.FluidConstant1)
                         {
                             try
                             {
