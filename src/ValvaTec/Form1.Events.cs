@@ -490,10 +490,12 @@ namespace ValvaTec
                                 }
                             }
                         }
-                        // This runs for every edited field of superheated steam but the fluid
-                        // constants, so a constant the user enters is kept. The constants are cleared
-                        // and refilled only once temperature, drop and inlet pressure are all positive.
-                        if (string.Compare(this.CurrentTag.Fluid.Name, "superheated", true) == 0 && cellValueType < CellValueType.FluidConstant1)
+                        // This runs for superheated steam when the inlet pressure, drop or temperature
+                        // that the constants come from is edited, so constants the user enters are
+                        // kept through other edits. The constants are cleared and refilled only once
+                        // temperature, drop and inlet pressure are all positive.
+                        if (string.Compare(this.CurrentTag.Fluid.Name, "superheated", true) == 0 && (cellValueType == CellValueType.InletPressure
+                            || cellValueType == CellValueType.PressureDrop || cellValueType == CellValueType.Temperature))
                         {
                             try
                             {
