@@ -679,7 +679,7 @@ namespace ValvaTec
                 {
 
                     // A failure for one tag is caught here, so the loop goes on with the remaining
-                    // tags. The failing tag keeps whatever PrintOnDataSheet value it already had.
+                    // tags. The failing tag's earlier or partial graph is not printed.
                     try
                     {
                         if (bolCalculateGraph)
@@ -691,6 +691,10 @@ namespace ValvaTec
                     }
                     catch (InstalledCharacteristicException)
                     {
+                        if (tag.InstallCharacteristics != null)
+                        {
+                            tag.InstallCharacteristics.PrintOnDataSheet = false;
+                        }
                         if (!bolWarningShowing)
                         {
                             MessageBoxEx.ShowWarningOK("Installed characteristics will not be printed for some tags as there is insufficient information available to make the graph.", "Installed Characteristics");

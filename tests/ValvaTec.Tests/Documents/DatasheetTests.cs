@@ -57,7 +57,7 @@ namespace ValvaTec.Tests.Documents
             }
         }
 
-        /// <summary>One page per tag opening at the current tag, with graphs; the graph choice survives a restart both ways.</summary>
+        /// <summary>One page per tag opening at the current tag, with graphs but for a tag whose graph fails; the graph choice survives a restart both ways.</summary>
         [Fact]
         public void ProjectDatasheetsOpenAtTheCurrentTagAndRememberTheGraphChoice()
         {
@@ -79,6 +79,9 @@ namespace ValvaTec.Tests.Documents
                         Assert.Contains("Tag Number\ttag2", document.Pages[1].Text);
                         Assert.All(document.Pages, p => Assert.Single(p.Items.OfType<PrintImage>()));
                         Assert.Equal(1, Previewed.Dialog(form).PrintPreviewControl.PreviewPane.StartPageIdx);
+                        form.CurrentTag.Conditions[0].InletPressure = 130;
+                        FormDriver.Click(form, "ribbonSplitButtonProjectPrintDataSheets_Click");
+                        Assert.Equal(new[] { 1, 0 }, Previewed.Dialog(form).Document.Pages.Select(p => p.Items.OfType<PrintImage>().Count()));
 
                         modals.Then(DialogResult.No);
                         form.Close();
@@ -96,7 +99,8 @@ namespace ValvaTec.Tests.Documents
                         Assert.Equal("Datasheets", FormDriver.Get<RibbonSplitButton>(form, "ribbonSplitButtonProjectPrintDataSheets").Text);
                     }
                     Assert.Equal(new[] { "TagForm", "Modified Tag: Tag [tag1] has been modified. Save the tag before switching?", "C1PrintPreviewDialog",
-                        "Modified Project: The project [] has has been modified.\nSave the modifications?", "C1PrintPreviewDialog" }, modals.Seen);
+                        "Installed Characteristics: Installed characteristics will not be printed for some tags as there is insufficient information available to make the graph.",
+                        "C1PrintPreviewDialog", "Modified Project: The project [] has has been modified.\nSave the modifications?", "C1PrintPreviewDialog" }, modals.Seen);
                 }
             }
             finally
