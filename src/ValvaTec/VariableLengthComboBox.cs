@@ -61,7 +61,7 @@ namespace ValvaTec
                 if (splitIndex < 0)
                     return;
                 longText = longText.Substring(0, splitIndex);
-                // The short text of an earlier choice goes, so only one is ever added.
+                // The short text of an earlier choice goes, so the list holds at most one.
                 if (shortItem != null)
                     Items.Remove(shortItem);
                 shortItem = null;
