@@ -3,21 +3,21 @@ namespace ValvaTec
     public class Constants
     {
         public const string SumKLessThanZero = "Selected valve style has a negative Sum K and therefore\ncannot be used with chosen pipe and valve sizes.";
-        public const string PressrueDropGreaterThanInletPressure = "Pressure drop greater than inlet pressure.";
+        public const string PressureDropGreaterThanInletPressure = "Pressure drop greater than inlet pressure.";
         public const string ValveCvTooLarge = "For at least one condition, the calculated Cv is too large for the size and style of the valve selected. Please select a larger pipe size or a higher capacity valve. Or you are letting Alpha-I auto-size and the largest body size of the valve style selected is less than 1/2 of the inlet pipe size.";
 
         public class Grid
         {
             /// <summary>
             /// Condition rows span 1 to 14 and columns 2 to 5, which is the four columns in
-            /// ConditionColumsCount; rows from 8 on are read-only.
+            /// ConditionColumnsCount; rows from 8 on are read-only.
             /// </summary>
             public const int StartConditionRows = 1;
             public const int EndConditionRows = 14;
-            public const int SartConditionColumns = 2;
+            public const int StartConditionColumns = 2;
             public const int EndConditionColumns = 5;
             public const int StartReadOnlyRow = 8;
-            public const int ConditionColumsCount = 4;
+            public const int ConditionColumnsCount = 4;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace ValvaTec
     public class FilterResult
     {
         #region Fields
-        private Calcs[] _results = new Calcs[Constants.Grid.ConditionColumsCount];
+        private Calcs[] _results = new Calcs[Constants.Grid.ConditionColumnsCount];
         #endregion
 
         #region Properties

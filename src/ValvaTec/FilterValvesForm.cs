@@ -273,7 +273,7 @@ namespace ValvaTec
                 filterResult = new FilterResult();
                 filterResult.Valve = validValve;
                 // For each valve, go through the conditions.
-                for (int conditionIndex = 0; conditionIndex < 4; conditionIndex++)
+                for (int conditionIndex = 0; conditionIndex < Constants.Grid.ConditionColumnsCount; conditionIndex++)
                 {
                     ConditionData conditionData = Tag.Conditions[conditionIndex];
 

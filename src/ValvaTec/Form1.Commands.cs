@@ -467,7 +467,7 @@ namespace ValvaTec
             try
             {
                 // Allow selection only within the first eight rows, otherwise cancel.
-                if (e.NewRange.r2 >= 8)
+                if (e.NewRange.r2 >= Constants.Grid.StartReadOnlyRow)
                 {
                     e.Cancel = true;
                 }

@@ -35,7 +35,7 @@ namespace ValvaTec
                 // Grid columns map to conditions with an offset of two, so column 2 is
                 // Conditions[0]. This assumes the first two columns hold labels and units rather
                 // than condition data.
-                var conditionData = this.CurrentTag.Conditions[e.Col - 2];
+                var conditionData = this.CurrentTag.Conditions[e.Col - Constants.Grid.StartConditionColumns];
                 var newValue = 0d;
                 try
                 {
@@ -426,7 +426,7 @@ namespace ValvaTec
                                     // ClearFluidConsts may leave a different object in Conditions,
                                     // so the reference is taken again before new values are
                                     // written.
-                                    conditionData = this.CurrentTag.Conditions[e.Col - 2];
+                                    conditionData = this.CurrentTag.Conditions[e.Col - Constants.Grid.StartConditionColumns];
                                 }
                                 finally
                                 {
@@ -501,7 +501,7 @@ namespace ValvaTec
                             {
                                 this.clearingFieldDuringValidation = true;
                                 this.ClearFluidConsts(e.Col);
-                                conditionData = this.CurrentTag.Conditions[e.Col - 2];
+                                conditionData = this.CurrentTag.Conditions[e.Col - Constants.Grid.StartConditionColumns];
                             }
                             finally
                             {

@@ -104,16 +104,16 @@ namespace ValvaTec
                     //Initialize the calculation collections
                     tag.InitializeConditions();
                     // Special Collecctions
-                    for (int column = 2; column < 6; column++)
+                    for (int column = Constants.Grid.StartConditionColumns; column <= Constants.Grid.EndConditionColumns; column++)
                     {
                         // The row range must match the 15 rows set in SetGridLabels; row 0 is the
                         // column header and is never copied.
-                        for (int row = 1; row < 15; row++)
+                        for (int row = Constants.Grid.StartConditionRows; row <= Constants.Grid.EndConditionRows; row++)
                         {
                             // Grid columns 2 to 5 hold the four flow cases (Max, Norm, Min,
                             // Start-up), so column 2 maps to Conditions[0]. Rows 1 to 14 are the
                             // input and calculated rows under the header row 0.
-                            tag.Conditions[column - 2].Set(row, CurrentTag, c1FlexGrid1[row, column]);
+                            tag.Conditions[column - Constants.Grid.StartConditionColumns].Set(row, CurrentTag, c1FlexGrid1[row, column]);
                         }
                     }
                 }
@@ -226,11 +226,11 @@ namespace ValvaTec
                     SetGridLabels();
 
                     // Special Collections
-                    for (int column = 2; column < 6; column++)
+                    for (int column = Constants.Grid.StartConditionColumns; column <= Constants.Grid.EndConditionColumns; column++)
                     {
-                        for (int row = 1; row < 15; row++)
+                        for (int row = Constants.Grid.StartConditionRows; row <= Constants.Grid.EndConditionRows; row++)
                         {
-                            c1FlexGrid1[row, column] = tag.Conditions[column - 2].Get(row, CurrentTag);
+                            c1FlexGrid1[row, column] = tag.Conditions[column - Constants.Grid.StartConditionColumns].Get(row, CurrentTag);
                         }
                     }
 
@@ -661,7 +661,7 @@ namespace ValvaTec
         {
             // Rows 5 to 8 of one column. Row 8 is the first calculated row, so it is cleared here
             // as well.
-            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 5, column, 8, column);
+            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 5, column, Constants.Grid.StartReadOnlyRow, column);
         }
         /// <summary>
         /// Clears the row headings.
@@ -680,7 +680,7 @@ namespace ValvaTec
             ClearInstalledCharacteristics(CurrentTag);
             // Starts at row 1 and column 2, so the case headers in row 0 and the labels in columns
             // 0 and 1 are kept.
-            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 1, 2, c1FlexGrid1.Rows.Count - 1, c1FlexGrid1.Cols.Count - 1);
+            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, Constants.Grid.StartConditionRows, Constants.Grid.StartConditionColumns, c1FlexGrid1.Rows.Count - 1, c1FlexGrid1.Cols.Count - 1);
         }
         /// <summary>
         /// Clears the calculated values of a specific column.
@@ -690,7 +690,7 @@ namespace ValvaTec
         {
             ClearInstalledCharacteristics(CurrentTag);
             // Row 8 onward holds calculated values, so inputs in rows 1 to 7 are kept.
-            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 8, column, c1FlexGrid1.Rows.Count - 1, column);
+            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, Constants.Grid.StartReadOnlyRow, column, c1FlexGrid1.Rows.Count - 1, column);
         }
         /// <summary>
         /// Clears the grid of calculated values.
@@ -700,7 +700,7 @@ namespace ValvaTec
             ClearInstalledCharacteristics(CurrentTag);
             // Any input change makes results for every case out of date, so rows 8 and below are
             // cleared in all four case columns.
-            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 8, 2, c1FlexGrid1.Rows.Count - 1, c1FlexGrid1.Cols.Count - 1);
+            c1FlexGrid1.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, Constants.Grid.StartReadOnlyRow, Constants.Grid.StartConditionColumns, c1FlexGrid1.Rows.Count - 1, c1FlexGrid1.Cols.Count - 1);
         }
 
         /// <summary>
@@ -978,7 +978,7 @@ namespace ValvaTec
             List<string> GridLabels = null;
             // A label list has two items at most, so only columns 0 and 1 are written. Rows with
             // no label keep the cleared content.
-            for (Int32 RowIndex = 1; RowIndex < 15; RowIndex++)
+            for (Int32 RowIndex = Constants.Grid.StartConditionRows; RowIndex <= Constants.Grid.EndConditionRows; RowIndex++)
             {
                 GridLabels = GridLabel(CurrentTag, RowIndex);
                 for (int colIndex = 0; colIndex < GridLabels.Count; colIndex++)
@@ -988,11 +988,11 @@ namespace ValvaTec
             }
             // Rows 8 to 14 of the four case columns are calculated results, shown read-only with
             // four decimals, for example 12.3456.
-            C1.Win.C1FlexGrid.CellRange range = c1FlexGrid1.GetCellRange(8, 2, 14, 5);
+            C1.Win.C1FlexGrid.CellRange range = c1FlexGrid1.GetCellRange(Constants.Grid.StartReadOnlyRow, Constants.Grid.StartConditionColumns, Constants.Grid.EndConditionRows, Constants.Grid.EndConditionColumns);
             range.Style = c1FlexGrid1.Styles["ReadOnly"];
             range.Style.Format = "N4";
 
-            range = c1FlexGrid1.GetCellRange(1, 2, 7, 5);
+            range = c1FlexGrid1.GetCellRange(Constants.Grid.StartConditionRows, Constants.Grid.StartConditionColumns, Constants.Grid.StartReadOnlyRow - 1, Constants.Grid.EndConditionColumns);
             // Rows 1 to 7 are inputs. Setting the style's data type to double makes the grid
             // accept only numeric entries there.
             c1FlexGrid1.Styles["Number"].DataType = typeof(System.Double);

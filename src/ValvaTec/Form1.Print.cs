@@ -59,10 +59,10 @@ namespace ValvaTec
                 for (int row = Constants.Grid.StartConditionRows; row <= Constants.Grid.EndConditionRows; row++)
                 {
                     List<string> label = GridLabel(tag, row);
-                    string[] cells = new string[2 + Constants.Grid.ConditionColumsCount];
+                    string[] cells = new string[2 + Constants.Grid.ConditionColumnsCount];
                     cells[0] = label.Count > 0 ? label[0] : string.Empty;
                     cells[1] = label.Count > 1 ? label[1] : string.Empty;
-                    for (int condition = 0; condition < Constants.Grid.ConditionColumsCount; condition++)
+                    for (int condition = 0; condition < Constants.Grid.ConditionColumnsCount; condition++)
                     {
                         cells[2 + condition] = ConditionText(tag, condition, row);
                     }
@@ -195,7 +195,7 @@ namespace ValvaTec
         private static void AddProcessRow(PrintTable table, Tag tag, CellValueType row, string label, string unit)
         {
             List<PrintCell> cells = table.AddRow(label, unit);
-            for (int condition = 0; condition < Constants.Grid.ConditionColumsCount; condition++)
+            for (int condition = 0; condition < Constants.Grid.ConditionColumnsCount; condition++)
             {
                 cells.Add(new PrintCell(ConditionText(tag, condition, (int)row)));
             }

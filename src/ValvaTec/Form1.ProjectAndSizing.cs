@@ -600,7 +600,7 @@ namespace ValvaTec
 
                     if(multipleValvesExist && !matchingValveFound)
                     {
-                        MessageBox.Show("For at least one condition, the calculated Cv is too large for the size and style of the valve selected. Please select a larger pipe size or a higher capacity valve. Or you are letting Alpha-I auto-size and the largest body size of the valve style selected is less than 1/2 of the inlet pipe size.", 
+                        MessageBox.Show(Constants.ValveCvTooLarge,
                         "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     }

@@ -100,7 +100,7 @@ namespace ValvaTec
                 {
                     if (!sumKwarningShown)
                     {
-                        System.Windows.Forms.MessageBox.Show("Selected valve style has a negative Sum K and therefore\ncannot be used with chosen pipe and valve sizes.",
+                        System.Windows.Forms.MessageBox.Show(Constants.SumKLessThanZero,
                             "Caution", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                         sumKwarningShown = true;
                     }
@@ -127,7 +127,7 @@ namespace ValvaTec
                             }
                             else if (calcs.PressDrop > calcs.InletPress)
                             {
-                                System.Windows.Forms.MessageBox.Show("Pressure drop greater than inlet pressure.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                System.Windows.Forms.MessageBox.Show(Constants.PressureDropGreaterThanInletPressure, "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 calcs.ClearCalcVars(CurrentTag.SolveFor, CurrentTag.Fluid.FluidType);
                                 throw new CalculationException();
                             }
@@ -167,7 +167,7 @@ namespace ValvaTec
                             // calculated values before throwing.
                             if (calcs.PressDrop > calcs.InletPress)
                             {
-                                System.Windows.Forms.MessageBox.Show("Pressure drop greater than inlet pressure.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                System.Windows.Forms.MessageBox.Show(Constants.PressureDropGreaterThanInletPressure, "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 throw new CalculationException();
                             }
 
@@ -196,7 +196,7 @@ namespace ValvaTec
                             calcs.CalcSteamPressDrop();
                             if (calcs.PressDrop > calcs.InletPress)
                             {
-                                MessageBoxEx.ShowWarningOK("Pressure drop greater than inlet pressure.", null);
+                                MessageBoxEx.ShowWarningOK(Constants.PressureDropGreaterThanInletPressure, null);
                                 throw new CalculationException();
                             }
 
@@ -867,9 +867,9 @@ namespace ValvaTec
             // with a decimal-count suffix, such as "Number2" or "ReadOnly0".
             string cellstyle = string.Empty;
             string decimalstyle = string.Empty;
-            for (int r = 1; r <= 14; r++)
+            for (int r = Constants.Grid.StartConditionRows; r <= Constants.Grid.EndConditionRows; r++)
             {
-                for (int c = 2; c <= 5; c++)
+                for (int c = Constants.Grid.StartConditionColumns; c <= Constants.Grid.EndConditionColumns; c++)
                 {
                     object val = this.c1FlexGrid1[r, c];
                     double temp = 0;
@@ -956,7 +956,7 @@ namespace ValvaTec
                     }
                     // Rows 1 to 7 are input rows and stay editable; rows 8 and above hold
                     // calculated results and are read-only.
-                    if (r < 8)
+                    if (r < Constants.Grid.StartReadOnlyRow)
                     {
                         cellstyle = "Number";
                     }

@@ -77,7 +77,7 @@ namespace ValvaTec
         /// </summary>
         public void InitializeConditions()
         {
-            _conditions = new ConditionData[Constants.Grid.ConditionColumsCount];
+            _conditions = new ConditionData[Constants.Grid.ConditionColumnsCount];
             for (int i = 0; i < _conditions.Length; i++)
                 _conditions[i] = new ConditionData();
         }
