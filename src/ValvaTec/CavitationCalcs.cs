@@ -188,8 +188,6 @@ namespace ValvaTec
             CalcSigmaV();
             CalcSigmaP();
             CalcDelta();
-
-            var test = JsonHelper.ToJSON(this, typeof(CavitationCalcs));
         }
 
         private bool IsMetric
@@ -244,13 +242,12 @@ namespace ValvaTec
                 percentOpen /= 100.0;
 
             double Z = percentOpen;
-            double b = (-220.95 * Math.Pow(Z, 6)) +
+            return (-220.95 * Math.Pow(Z, 6)) +
                     (687.99 * Math.Pow(Z, 5)) +
                     (-841.17 * Math.Pow(Z, 4)) +
                     (514.29 * Math.Pow(Z, 3)) +
                     (-159.52 * Math.Pow(Z, 2)) +
                     (23.71 * Z);
-            return b;
         }
 
 
@@ -263,12 +260,9 @@ namespace ValvaTec
                 percentOpen /= 100.0;
 
             double Z = percentOpen;
-            double b = (0.0001 * Math.Pow(Z, 2)) +
+            return (0.0001 * Math.Pow(Z, 2)) +
                 (0.0132 * Z) +
                 1.6482;
-
-            return b;
-
         }
  
         private double CalcPECSigmaMRForPercentOpen(double percentOpen)
@@ -277,15 +271,13 @@ namespace ValvaTec
                 percentOpen /= 100.0;
 
             double Z = percentOpen;
-            double b = (35.41 * Math.Pow(Z, 6)) +
+            return (35.41 * Math.Pow(Z, 6)) +
                 (-115.97 * Math.Pow(Z, 5)) +
                 (147.86 * Math.Pow(Z, 4)) +
                 (-91.54 * Math.Pow(Z, 3)) +
                 (28.97 * Math.Pow(Z, 2)) +
                 (-3.80 * Z) +
                 1.519;
-
-            return b;
         }
 
         private double CalcBHPSigmaMRForPercentOpen(double percentOpen)
@@ -294,14 +286,13 @@ namespace ValvaTec
                 percentOpen /= 100.0;
 
             double Z = percentOpen;
-            double b = (270.13 * Math.Pow(Z, 6)) +
+            return (270.13 * Math.Pow(Z, 6)) +
                     (-877.09 * Math.Pow(Z, 5)) +
                     (1090.26 * Math.Pow(Z, 4)) +
                     (-654.75 * Math.Pow(Z, 3)) +
                     (199.58 * Math.Pow(Z, 2)) +
                     (-25.92 * Math.Pow(Z, 1)) +
                     2.79;
-            return b;
         }
 
         private double CalcBOSSigmaMRForPercentOpen(double percentOpen)
@@ -311,12 +302,11 @@ namespace ValvaTec
                 percentOpen /= 100.0;
 
             double Z = percentOpen;
-            double b = (-9.43 * Math.Pow(Z, 4)) +
+            return (-9.43 * Math.Pow(Z, 4)) +
                        (16.24 * Math.Pow(Z, 3)) +
                        (-7.25 * Math.Pow(Z, 2)) +
                        (3.21 * Z) +
                        1.25;
-            return b;
         }
 
         /// <summary>
@@ -329,12 +319,11 @@ namespace ValvaTec
                 percentOpen /= 100.0;
 
             double Z = percentOpen;
-            double b = (-9.43 * Math.Pow(Z, 4)) +
+            return (-9.43 * Math.Pow(Z, 4)) +
                        (16.24 * Math.Pow(Z, 3)) +
                        (-7.25 * Math.Pow(Z, 2)) +
                        (3.21 * Z) +
                        1.25;
-            return b;
         }
 
         /// <summary>

@@ -208,9 +208,7 @@ namespace ValvaTec
 
             // Combines with the digit above to name one of the Number0..Number4 styles built in
             // CreateFormatingCellStyles.
-            string stringConstant = "Number";
-
-            c1FlexGrid.SetCellStyle(row, col, stringConstant + format);
+            c1FlexGrid.SetCellStyle(row, col, "Number" + format);
             c1FlexGrid[row, col] = value;
         }	// SetCell()
 

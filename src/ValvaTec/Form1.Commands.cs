@@ -31,8 +31,7 @@ namespace ValvaTec
             get
             {
                 // Per-user file holding the QAT item names, written in Form1_FormClosing.
-                string strPath = Path.Combine(Paths.CurrentUserDirectory, "ValvaTec.ribbon");
-                return strPath;
+                return Path.Combine(Paths.CurrentUserDirectory, "ValvaTec.ribbon");
             }
         }
         /// <summary>
@@ -44,8 +43,7 @@ namespace ValvaTec
             get
             {
                 // Per-user file holding the window position string, written in Form1_FormClosing.
-                string strPath = Path.Combine(Paths.CurrentUserDirectory, "WindowPosition.config");
-                return strPath;
+                return Path.Combine(Paths.CurrentUserDirectory, "WindowPosition.config");
             }
         }
 
@@ -204,7 +202,6 @@ namespace ValvaTec
                 panel1.Enabled = false;
                 c1Ribbon1.Enabled = false;
                 Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                List<Tag> tags = new List<Tag>();
                 // The project print passes every tag in the project.
                 c1PrintPreviewDialog1.Document = CreateISADatasheetPrintPages(Project, Project.Tags);
                 c1PrintPreviewDialog1.ShowDialog();
@@ -398,7 +395,6 @@ namespace ValvaTec
         {
             try
             {
-                string tagName = null;
                 ExchangeData(DialogExchangeDirection.FromDialog);
 
                 CalculateInstallCharacteristic(CurrentTag);
@@ -415,11 +411,9 @@ namespace ValvaTec
                     return;
                 }
 
-                tagName = selectTags.SelectedTagName;
-
                 InstalledCharacteristicsForm installCharacteristicsForm = new InstalledCharacteristicsForm();
                 installCharacteristicsForm.Tag = CurrentTag;
-                installCharacteristicsForm.OverlayTag = FindTag(tagName);
+                installCharacteristicsForm.OverlayTag = FindTag(selectTags.SelectedTagName);
                 installCharacteristicsForm.ProjectName = Path.GetFileNameWithoutExtension(ProjectPath);
                 installCharacteristicsForm.ShowDialog();
             }
@@ -784,8 +778,7 @@ namespace ValvaTec
                 bool dec = true;
                 if (e.KeyChar == '.')
                 {
-                    string foo = txt.Text;
-                    if (foo.Contains('.'))
+                    if (txt.Text.Contains('.'))
                     {
                         dec = false;
                     }
@@ -911,10 +904,9 @@ namespace ValvaTec
             //
             // If the a value is null then return a null list.
             //
-            object obj = valveTable.Rows[0]["a"];
             // When "a" is DBNull, the reason is logged as Info and null is returned. Report
             // callers then leave the tag out, and the sigma form receives null.
-            if (obj is System.DBNull)
+            if (valveTable.Rows[0]["a"] is System.DBNull)
             {
                 log.LogInfo("dR and a values not set for valve Style:[" + tag.Valve.Style + "], Size:[" + tag.Valve.Size + "], Trim Char:[" + tag.Valve.TrimChar + "], Trim Style:[" + tag.Valve.TrimStyle + "], Trim Size:[" + tag.Valve.TrimSize + "]");
                 return null;

@@ -147,9 +147,8 @@ namespace ValvaTec
                                 {
                                     var calc = new Calcs();
                                     var tempRank = calc.CalcTempRank(this.CurrentTag.Units.Temperature, conditionData.Temperature);
-                                    var tSat = 0d;
                                     var presConst = DatabaseLookup.PressureConstant(this.CurrentTag.Units.Pressure, this.UnitsDatabase);
-                                    tSat = calc.CalcSatTemperature(inletPressureAbs, presConst);
+                                    var tSat = calc.CalcSatTemperature(inletPressureAbs, presConst);
                                     // The saturation temperature comes back in degrees F and is
                                     // converted to the same rank scale as the entered temperature,
                                     // so the two can be compared.
@@ -347,8 +346,7 @@ namespace ValvaTec
                                 {
                                     var pc = DatabaseLookup.PressureConstant(this.CurrentTag.Units.Pressure, this.UnitsDatabase);
                                     var tc = DatabaseLookup.TemperatureConstant(this.CurrentTag.Units.Temperature, this.UnitsDatabase);
-                                    var p1 = this.InletPressureAdjustedToAbsolute(this.CurrentTag, conditionData);
-                                    calc.CalcZ(p1, (double)row["Constant1"], (double)row["Constant2"], tc, pc);
+                                    calc.CalcZ(p, (double)row["Constant1"], (double)row["Constant2"], tc, pc);
                                     conditionData.FluidConstant3 = calc.FluidConst3;
                                     this.c1FlexGrid1[this.CurrentTag.CellValueTypeToRow(CellValueType.FluidConstant3), e.Col] = conditionData.FluidConstant3;
                                 }

@@ -401,9 +401,6 @@ namespace ValvaTec
             Int16 fluidId = (Int16)ds.Tables[0].Rows[0]["FluidTypeElement"];
             ds = UnitsDatabase.FillDataSetFromQuery("qFlowUnitsByFluidID", new string[] { "paramFluidID" }, new string[] { fluidId.ToString() });
 
-           
-            List<string> FlowUnits = GetRowValues(ds.Tables[0], "FlowUnit");
-
             comboBoxFlowUnit.Items.Clear();
             comboBoxFlowUnit.Text = string.Empty;
 

@@ -180,7 +180,7 @@ namespace ValvaTec
                 // The path is added to the MRU only after OpenFile succeeds. A failed read throws
                 // past it, so bad paths are never recorded.
                 this.OpenFile(this.ProjectPath);
-                this.MruFilePaths.AddPath(ProjectPath); ;
+                this.MruFilePaths.AddPath(ProjectPath);
                 this.SaveMRU();
                 this.RestoreMRU();
             }
@@ -695,7 +695,6 @@ namespace ValvaTec
 
                     double cvWithoutValve = calcs.CalcInitCv(tag.Fluid.FluidType, tag.SolveFor, flowRateType);
 
-                    DataTable valveTable = DatabaseLookup.LoadValve(tag, this.ValveDatabase);
                     double maxOpenValveCv = Database.AccessDatabase.ToDouble(valveRow["CV10"]);
                     // This is a first screen on the Cv computed without piping factors. If the
                     // fully open Cv cannot exceed it, the valve is rejected before any iteration.
@@ -733,14 +732,10 @@ namespace ValvaTec
                     /// Use the above version of the formulas to determine iterated values of PO, Kc, and Xt
                     /// only do 10 iterations
 
-                    double[] cv = null;
-                    double[] f12 = null;
-                    double[] kc = null;
-                    double[] xt = null;
-                    cv = Database.AccessDatabase.ToDoubleArray(valveRow, "CV", 10);
-                    f12 = Database.AccessDatabase.ToDoubleArray(valveRow, "F12", 10);
-                    kc = Database.AccessDatabase.ToDoubleArray(valveRow, "Kc", 10);
-                    xt = Database.AccessDatabase.ToDoubleArray(valveRow, "Xt", 10);
+                    double[] cv = Database.AccessDatabase.ToDoubleArray(valveRow, "CV", 10);
+                    double[] f12 = Database.AccessDatabase.ToDoubleArray(valveRow, "F12", 10);
+                    double[] kc = Database.AccessDatabase.ToDoubleArray(valveRow, "Kc", 10);
+                    double[] xt = Database.AccessDatabase.ToDoubleArray(valveRow, "Xt", 10);
 
 
                     bool isNegative = false; //Only a single warning per condition.
@@ -796,9 +791,6 @@ namespace ValvaTec
                             calcs.InitCv = calcs.Cv;
                         }
                     }
-
-                    /// Serialize the object "Calcs"
-                    string calcsSerialized = ObjectToXML.ToXml(calcs);
 
                     /// Populate calcs values: Velocity, NoiseLevel, Cv, PositionOpen, PressureDropRatio, 
                     /// CriticalPressureDrop, 

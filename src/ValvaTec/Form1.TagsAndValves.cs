@@ -81,17 +81,12 @@ namespace ValvaTec
                 // below relies on, so it must run before CalcFPFlpKcpXtp.
                 calcs.CalcK(valveSize, inletPipeSize, outletPipeSize);
                 calcs.InitCv = conditionData.Cv;
-                double[] cvs = null;
-                double[] f12s = null;
-                double[] kcs = null;
-                double[] xts = null;
-
                 // Each characteristic column holds ten values read from the valve row, presumably
                 // one per opening step; CalcPOF12KcXt interpolates against these.
-                cvs = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "CV", 10);
-                f12s = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "F12", 10);
-                kcs = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "Kc", 10);
-                xts = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "Xt", 10);
+                double[] cvs = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "CV", 10);
+                double[] f12s = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "F12", 10);
+                double[] kcs = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "Kc", 10);
+                double[] xts = Database.AccessDatabase.ToDoubleArray(valveTable.Rows[0], "Xt", 10);
                 calcs.CalcPOF12KcXt(cvs, f12s, kcs, xts);
                 calcs.CalcFPFlpKcpXtp(valveSize);
                 // A negative Sum K only warns; the condition is still calculated and its results
@@ -557,7 +552,7 @@ namespace ValvaTec
         /// </summary>
         private int FindTagIndex(string tagNumber)
         {
-            int i = Project.Tags.FindIndex(inTag =>
+            return Project.Tags.FindIndex(inTag =>
             {
                 if (inTag.TagInfo.Number == tagNumber)
                 {
@@ -566,11 +561,10 @@ namespace ValvaTec
                 else
                     return false;
             });
-            return i;
         }
         private Tag FindTag(string tagNumber)
         {
-            Tag result = Project.Tags.Find(inTag =>
+            return Project.Tags.Find(inTag =>
             {
                 if (inTag.TagInfo.Number == tagNumber)
                 {
@@ -579,7 +573,6 @@ namespace ValvaTec
                 else
                     return false;
             });
-            return result;
         }
         /// <summary>
         /// Clears every combo box that depends on the changed attribute, following the order style,

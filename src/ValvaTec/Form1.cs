@@ -129,8 +129,6 @@ namespace ValvaTec
 
                 Serializer<string> stringSerializer = new Serializer<string>();
 
-                string test = Paths.CurrentUserDirectory;
-                
                 // The quick access toolbar and the window position are restored only when their
                 // saved files exist.
                 if (File.Exists(QATPath))
@@ -560,7 +558,7 @@ namespace ValvaTec
             // The number is set after the exchange, so the dialog gets it only through the tag
             // combo below.
             CurrentTag.TagInfo.Number = "tag1";
-            int index = comboBoxTagNumber.Items.Add(CurrentTag.TagInfo.Number);
+            comboBoxTagNumber.Items.Add(CurrentTag.TagInfo.Number);
             // Index 0 is "tag1" only while the combo was empty before the Add; otherwise this
             // selects whatever entry is first.
             comboBoxTagNumber.SelectedIndex = 0;
@@ -665,9 +663,8 @@ namespace ValvaTec
                     FillISAItem(tag, "InletPressureUnit", pressureRow["GaugePressureUnit"].ToString());
             }
 
-            List<string> label = null;
             // GridLabel must return at least two entries: the label, then its unit.
-            label = GridLabel(tag, 5);
+            List<string> label = GridLabel(tag, 5);
             FillISAItem(tag, "FluidConst1", label[0]);
             FillISAItem(tag, "FluidConst1Unit", label[1]);
             label = GridLabel(tag, 6);
