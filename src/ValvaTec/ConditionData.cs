@@ -332,19 +332,19 @@ namespace ValvaTec
         /// </summary>
         public int CompareTo(ConditionData other)
         {
-            if (AreNumbersEqual(this.FlowRate, other.FlowRate) ||
-                AreNumbersEqual(this.Cv, other.Cv) ||
-                AreNumbersEqual(this.CriticalPressureDrop, other.CriticalPressureDrop) ||
-                AreNumbersEqual(this.PressureDropRatio, other.PressureDropRatio) ||
-                AreNumbersEqual(this.PositionOpen, other.PositionOpen) ||
-                AreNumbersEqual(this.Velocity, other.Velocity) ||
-                AreNumbersEqual(this.InletPressure, other.InletPressure) ||
-                AreNumbersEqual(this.IncipientPressureDrop, other.IncipientPressureDrop) ||
-                AreNumbersEqual(this.PressureDrop, other.PressureDrop) ||
-                AreNumbersEqual(this.Temperature, other.Temperature) ||
-                AreNumbersEqual(this.FluidConstant1, other.FluidConstant1) ||
-                AreNumbersEqual(this.FluidConstant2, other.FluidConstant2) ||
-                AreNumbersEqual(this.FluidConstant3, other.FluidConstant3))
+            if (AreNumbersDifferent(this.FlowRate, other.FlowRate) ||
+                AreNumbersDifferent(this.Cv, other.Cv) ||
+                AreNumbersDifferent(this.CriticalPressureDrop, other.CriticalPressureDrop) ||
+                AreNumbersDifferent(this.PressureDropRatio, other.PressureDropRatio) ||
+                AreNumbersDifferent(this.PositionOpen, other.PositionOpen) ||
+                AreNumbersDifferent(this.Velocity, other.Velocity) ||
+                AreNumbersDifferent(this.InletPressure, other.InletPressure) ||
+                AreNumbersDifferent(this.IncipientPressureDrop, other.IncipientPressureDrop) ||
+                AreNumbersDifferent(this.PressureDrop, other.PressureDrop) ||
+                AreNumbersDifferent(this.Temperature, other.Temperature) ||
+                AreNumbersDifferent(this.FluidConstant1, other.FluidConstant1) ||
+                AreNumbersDifferent(this.FluidConstant2, other.FluidConstant2) ||
+                AreNumbersDifferent(this.FluidConstant3, other.FluidConstant3))
             {
                 return 1;
             }
@@ -353,10 +353,10 @@ namespace ValvaTec
         }
 
         /// <summary>
-        /// Returns true when the numbers DIFFER, despite the name. NaN is mapped to MaxValue first
+        /// Returns true when the numbers differ. NaN is mapped to MaxValue first
         /// so that two unset fields count as equal; with plain NaN, NaN == NaN is false.
         /// </summary>
-        private bool AreNumbersEqual(double n1, double n2)
+        private bool AreNumbersDifferent(double n1, double n2)
         {
             if (Double.IsNaN(n1))
             {

@@ -41,9 +41,8 @@ namespace ValvaTec
 
             // Throws if two members share a description, and the lookup throws
             // KeyNotFoundException for an unknown description.
-            var fred = enums.Select(v => new { Description = GetEnumDescription(v), Value = v }).ToDictionary(x => x.Description, x => x.Value);
-            var freds = fred[description];
-            return freds;
+            var valuesByDescription = enums.Select(v => new { Description = GetEnumDescription(v), Value = v }).ToDictionary(x => x.Description, x => x.Value);
+            return valuesByDescription[description];
         }
 
     } // end of class EnumEx

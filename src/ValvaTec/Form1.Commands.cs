@@ -81,17 +81,17 @@ namespace ValvaTec
         {
             string strPath = Path.Combine(Paths.CurrentUserDirectory, "DefaultGas.units");
 
-            DefaultUnit defaultSteam = new DefaultUnit();
-            defaultSteam.DefaultFluid = "Gas";
-            defaultSteam.Fluid.Type = "Gas";
-            defaultSteam.Fluid.Name = "Air";
-            defaultSteam.Units.Flow = "Lb/Hr";
-            defaultSteam.Units.Pressure = "PSI";
-            defaultSteam.Units.Temperature = "Deg. F";
-            defaultSteam.Units.Diameter = ValvaTec.Diameter.IN;
-            defaultSteam.OutletSchedule = "40";
+            DefaultUnit defaultGas = new DefaultUnit();
+            defaultGas.DefaultFluid = "Gas";
+            defaultGas.Fluid.Type = "Gas";
+            defaultGas.Fluid.Name = "Air";
+            defaultGas.Units.Flow = "Lb/Hr";
+            defaultGas.Units.Pressure = "PSI";
+            defaultGas.Units.Temperature = "Deg. F";
+            defaultGas.Units.Diameter = ValvaTec.Diameter.IN;
+            defaultGas.OutletSchedule = "40";
 
-            SetDefaultFluid(strPath, defaultSteam);
+            SetDefaultFluid(strPath, defaultGas);
         }
 
         /// <summary>
@@ -103,17 +103,17 @@ namespace ValvaTec
         {
             string strPath = Path.Combine(Paths.CurrentUserDirectory, "DefaultLiquid.units");
 
-            DefaultUnit defaultSteam = new DefaultUnit();
-            defaultSteam.DefaultFluid = "Liquid";
-            defaultSteam.Fluid.Type = "Liquid";
-            defaultSteam.Fluid.Name = "Acetic Acid";
-            defaultSteam.Units.Flow = "GPM";
-            defaultSteam.Units.Pressure = "PSI";
-            defaultSteam.Units.Temperature = "Deg. F";
-            defaultSteam.Units.Diameter = ValvaTec.Diameter.IN;
-            defaultSteam.OutletSchedule = "40";
+            DefaultUnit defaultLiquid = new DefaultUnit();
+            defaultLiquid.DefaultFluid = "Liquid";
+            defaultLiquid.Fluid.Type = "Liquid";
+            defaultLiquid.Fluid.Name = "Acetic Acid";
+            defaultLiquid.Units.Flow = "GPM";
+            defaultLiquid.Units.Pressure = "PSI";
+            defaultLiquid.Units.Temperature = "Deg. F";
+            defaultLiquid.Units.Diameter = ValvaTec.Diameter.IN;
+            defaultLiquid.OutletSchedule = "40";
 
-            SetDefaultFluid(strPath, defaultSteam);
+            SetDefaultFluid(strPath, defaultLiquid);
         }
 
         /// <summary>
@@ -127,17 +127,17 @@ namespace ValvaTec
 
             // The Air default is saved to its own file. It uses Fluid.Type "Gas" with SCFH flow,
             // so it is separate from the Gas default.
-            DefaultUnit defaultSteam = new DefaultUnit();
-            defaultSteam.DefaultFluid = "Air";
-            defaultSteam.Fluid.Type = "Gas";
-            defaultSteam.Fluid.Name = "Air";
-            defaultSteam.Units.Flow = "SCFH";
-            defaultSteam.Units.Pressure = "PSI";
-            defaultSteam.Units.Temperature = "Deg. F";
-            defaultSteam.Units.Diameter = ValvaTec.Diameter.IN;
-            defaultSteam.OutletSchedule = "40";
+            DefaultUnit defaultAir = new DefaultUnit();
+            defaultAir.DefaultFluid = "Air";
+            defaultAir.Fluid.Type = "Gas";
+            defaultAir.Fluid.Name = "Air";
+            defaultAir.Units.Flow = "SCFH";
+            defaultAir.Units.Pressure = "PSI";
+            defaultAir.Units.Temperature = "Deg. F";
+            defaultAir.Units.Diameter = ValvaTec.Diameter.IN;
+            defaultAir.OutletSchedule = "40";
 
-            SetDefaultFluid(strPath, defaultSteam);
+            SetDefaultFluid(strPath, defaultAir);
         }
 
         /// <summary>
@@ -301,10 +301,10 @@ namespace ValvaTec
         {
             // The QAT items and window position are written before the dirty check, so they are
             // saved even when the close is cancelled below.
-            Serializer<string> qats = new Serializer<string>();
-            qats.Write(c1Ribbon1.QatItemNames, QATPath);
+            Serializer<string> stringSerializer = new Serializer<string>();
+            stringSerializer.Write(c1Ribbon1.QatItemNames, QATPath);
 
-            qats.Write(Utils.RestoreWindow.WindowPositionToString(this), WindowRestorePath);
+            stringSerializer.Write(Utils.RestoreWindow.WindowPositionToString(this), WindowRestorePath);
             if (IsProjectDirty())
             {
                 DialogResult dlgResult = MessageBox.Show(string.Format("The project [{0}] has has been modified.\nSave the modifications?", this.Project.ProjectName), "Modified Project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -326,10 +326,10 @@ namespace ValvaTec
             // The MRU list and settings are written whether or not e.Cancel was set above.
             SaveMRU();
 
-            Serializer<Settings> ss = new Serializer<Settings>();
+            Serializer<Settings> settingsSerializer = new Serializer<Settings>();
             // Settings holds ProjectPrintGraph and TagPrintGraph, so the print variant last chosen
             // from the split-button menus is kept for the next session.
-            ss.Write(Settings, Paths.SettingsPath);
+            settingsSerializer.Write(Settings, Paths.SettingsPath);
 
         }
 
@@ -442,8 +442,8 @@ namespace ValvaTec
             // FilterSettings property, not a value read back from the dialog.
             if (filterSetupForm.ShowDialog() == DialogResult.OK)
             {
-                Serializer<FilterSettings> filterSettings = Serializer<FilterSettings>.SerializerFactory();
-                filterSettings.Write(FilterSettings, Paths.FilterSetupPath);
+                Serializer<FilterSettings> serializer = Serializer<FilterSettings>.SerializerFactory();
+                serializer.Write(FilterSettings, Paths.FilterSetupPath);
             }
 
             // The dialog's result is returned so the caller can tell whether the setup was
@@ -930,12 +930,12 @@ namespace ValvaTec
             {
                 // Only the first row is read. The comparison is case-insensitive, so "FT/SEC" also
                 // matches.
-                Object obs = dtable.Rows[0]["VelocityUnit"];
-                if (obs.ToString().ToLower() == "ft/sec")
+                Object velocityUnit = dtable.Rows[0]["VelocityUnit"];
+                if (velocityUnit.ToString().ToLower() == "ft/sec")
                 {
                     N4 = 0.078;
                 }
-                else if (obs.ToString().ToLower() == "m/sec")
+                else if (velocityUnit.ToString().ToLower() == "m/sec")
                 {
                     N4 = 0.256;
                 }

@@ -649,9 +649,9 @@ namespace ValvaTec
                 var tp = double.Parse(this.CurrentTag.Pipe.OutletThickness);  //  tp
                 var di = double.Parse(this.CurrentTag.Pipe.OutletDiameter);
                 calc.CalcK(dn, dp, ds);
-                var row = DatabaseLookup.LoadValve(this.CurrentTag, this.ValveDatabase);
+                var valveTable = DatabaseLookup.LoadValve(this.CurrentTag, this.ValveDatabase);
 
-                calc.Kc = Database.AccessDatabase.ToDouble(row.Rows[0]["Kc1"]);
+                calc.Kc = Database.AccessDatabase.ToDouble(valveTable.Rows[0]["Kc1"]);
                 // This relies on CalcK having run first, because its results feed the piping factors.
                 calc.CalcFPFlpKcpXtp(double.Parse(this.CurrentTag.Valve.Size));
 
@@ -665,8 +665,8 @@ namespace ValvaTec
                 }
 
                 var allCalcs = new CavitationCalcsSet();
-                var Cg = (double)row.Rows[0]["a"];
-                var lstar = (double)row.Rows[0]["dR"];
+                var Cg = (double)valveTable.Rows[0]["a"];
+                var lstar = (double)valveTable.Rows[0]["dR"];
 
                 foreach (var currentTag in this.Project.Tags)
                 {
@@ -689,8 +689,8 @@ namespace ValvaTec
                 checkValues.Add(new CavitationCalcs(tag, 2, CreateCalc(tag, 2), Cg, lstar, atmosphere));
                 checkValues.Add(new CavitationCalcs(tag, 3, CreateCalc(tag, 3), Cg, lstar, atmosphere));
 
-                var form3 = new CavitationCalcsForm(CurrentTag, checkValues);
-                form3.ShowDialog();
+                var cavitationForm = new CavitationCalcsForm(CurrentTag, checkValues);
+                cavitationForm.ShowDialog();
             }
             catch (Exception ex)
             {

@@ -145,7 +145,7 @@ namespace ValvaTec
             double maxHyst = 1.5; // Upper bound factor for the predicted pressures
             double flowRate = double.NaN; // predicted flow rate for the system
             // Filled from index 98 downwards as the second flow loop steps from 99% down.
-            int today = 98; // Index of the next stem position to store
+            int positionIndex = 98; // Index of the next stem position to store
             bool test1 = false; // Logic comparators to process results in the heuristic function
             bool test2 = false; // Logic comparators to process results in the heuristic function
             int countTag = 0; // The number of conditions for the tag
@@ -368,10 +368,10 @@ namespace ValvaTec
             }
 
             //prepare the valve database to extract the stem positions
-            DataTable dataset = DatabaseLookup.LoadValve(tag, ValveDatabase);
+            DataTable valveTable = DatabaseLookup.LoadValve(tag, ValveDatabase);
             // Ten Cv values are read, one at each 10% of stem travel, with cvPoints[9] at full
             // open.
-            double[] cvPoints = AccessDatabase.ToDoubleArray(dataset.Rows[0], "CV", 10);
+            double[] cvPoints = AccessDatabase.ToDoubleArray(valveTable.Rows[0], "CV", 10);
 
             //If the system model is flow model 4, then the x-axis is equal to the percentage of flow at each stem position
             if (Model == SystemModel.Four)
@@ -489,10 +489,10 @@ namespace ValvaTec
 
 
                 calcs.CalcK(size, inlet, outlet);
-                calcs.InitCv = AccessDatabase.ToDouble(dataset.Rows[0]["CV10"]);
-                calcs.Fl2 = AccessDatabase.ToDouble(dataset.Rows[0]["F1210"]);
-                calcs.Kc = AccessDatabase.ToDouble(dataset.Rows[0]["Kc10"]);
-                calcs.Xt = AccessDatabase.ToDouble(dataset.Rows[0]["Xt10"]);
+                calcs.InitCv = AccessDatabase.ToDouble(valveTable.Rows[0]["CV10"]);
+                calcs.Fl2 = AccessDatabase.ToDouble(valveTable.Rows[0]["F1210"]);
+                calcs.Kc = AccessDatabase.ToDouble(valveTable.Rows[0]["Kc10"]);
+                calcs.Xt = AccessDatabase.ToDouble(valveTable.Rows[0]["Xt10"]);
                 calcs.CalcFPFlpKcpXtp(double.Parse(tag.Valve.Size));
 
                 //For full flow rate
@@ -547,7 +547,7 @@ namespace ValvaTec
 
                     //If the inital Cv given by the valve database is larger than the calculated
                     //Cv, change the outer for loop to stop the calculations
-                    if (AccessDatabase.ToDouble(dataset.Rows[0]["CV10"]) > calcs.Cv)
+                    if (AccessDatabase.ToDouble(valveTable.Rows[0]["CV10"]) > calcs.Cv)
                     {
                         // Setting j to 0.01 ends the loop after this pass, because the loop test
                         // is j > 0.01.
@@ -561,12 +561,12 @@ namespace ValvaTec
                     calcs.CalcTempAbsTempRank(tag.Units.Temperature);
                 }
 
-                DataRow row = dataset.Rows[0];
+                DataRow row = valveTable.Rows[0];
                 cvPoints = AccessDatabase.ToDoubleArray(row, "CV", 10);
                 fl = AccessDatabase.ToDoubleArray(row, "F12", 10);
                 kc = AccessDatabase.ToDoubleArray(row, "Kc", 10);
                 xt = AccessDatabase.ToDoubleArray(row, "Xt", 10);
-                calcs.InitCv = AccessDatabase.ToDouble(dataset.Rows[0]["CV10"]);
+                calcs.InitCv = AccessDatabase.ToDouble(valveTable.Rows[0]["CV10"]);
                 calcs.CalcPOF12KcXt(cvPoints, fl, kc, xt);
                 calcs.CalcFPFlpKcpXtp(double.Parse(tag.Valve.Size));
 
@@ -648,8 +648,8 @@ namespace ValvaTec
                         }
                     }
 
-                    posOpen[today] = calcs.PositionOpen;
-                    today--;
+                    posOpen[positionIndex] = calcs.PositionOpen;
+                    positionIndex--;
                 }
             }
             if (tag.InstallCharacteristics == null)

@@ -453,8 +453,8 @@ namespace ValvaTec
                         }
                         else
                         {
-                            DataTable valveRow = DatabaseLookup.LoadValve(this.CurrentTag, this.ValveDatabase);
-                            double maxOpenValveCv = Database.AccessDatabase.ToDouble(valveRow.Rows[0]["CV10"]);
+                            DataTable valveTable = DatabaseLookup.LoadValve(this.CurrentTag, this.ValveDatabase);
+                            double maxOpenValveCv = Database.AccessDatabase.ToDouble(valveTable.Rows[0]["CV10"]);
 
                             foreach (ConditionData condition in this.CurrentTag.Conditions)
                             {

@@ -19,7 +19,7 @@ namespace ValvaTec
             double valveSize = double.Parse(CurrentTag.Valve.Size);
             double inletPipeSize = double.Parse(CurrentTag.Pipe.InletSize);
             double outletPipeSize = double.Parse(CurrentTag.Pipe.OutletSize);
-            double outletPipeSch = double.Parse(CurrentTag.Pipe.OutletThickness);
+            double outletPipeThickness = double.Parse(CurrentTag.Pipe.OutletThickness);
             double outletODpipe = double.Parse(CurrentTag.Pipe.OutletDiameter);
             bool sumKwarningShown = false;
 
@@ -134,7 +134,7 @@ namespace ValvaTec
                             valveSize, CurrentTag.Fluid.FluidType, CurrentTag.Units.Flow, CurrentTag.Fluid.StockConsistency);
 
                         calcs.CalcHydNoise(DatabaseLookup.PressureConstant(CurrentTag, UnitsDatabase),
-                            outletPipeSch, DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase),
+                            outletPipeThickness, DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase),
                             CurrentTag.OutletPipeInsulation.InsulationType, outletPipeInsulThk);
 
                         break;
@@ -167,13 +167,13 @@ namespace ValvaTec
                             }
 
                         }
-                        calcs.CalcGasVel(flowRateType, outletODpipe, outletPipeSch,
+                        calcs.CalcGasVel(flowRateType, outletODpipe, outletPipeThickness,
                             DatabaseLookup.FlowConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.TemperatureConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.PressureConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase));
 
-                        calcs.CalcArdNoise(outletODpipe, outletPipeSch,
+                        calcs.CalcArdNoise(outletODpipe, outletPipeThickness,
                             DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.PressureConstant(CurrentTag, UnitsDatabase), 
                             CurrentTag.OutletPipeInsulation.InsulationType, outletPipeInsulThk, 
@@ -199,10 +199,10 @@ namespace ValvaTec
                         calcs.CalcSteamVel(DatabaseLookup.FlowConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.WeightConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.TemperatureConstant(CurrentTag, UnitsDatabase),
-                            outletODpipe, outletPipeSch,
+                            outletODpipe, outletPipeThickness,
                             DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase));
 
-                        calcs.CalcArdNoise(outletODpipe, outletPipeSch,
+                        calcs.CalcArdNoise(outletODpipe, outletPipeThickness,
                             DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase),
                             DatabaseLookup.PressureConstant(CurrentTag, UnitsDatabase),
                             CurrentTag.OutletPipeInsulation.InsulationType, outletPipeInsulThk,
@@ -231,7 +231,7 @@ namespace ValvaTec
                             valveSize, CurrentTag.Fluid.FluidType, CurrentTag.Units.Flow, CurrentTag.Fluid.StockConsistency);
 
                         calcs.CalcHydNoise(DatabaseLookup.PressureConstant(CurrentTag, UnitsDatabase),
-                            outletPipeSch, DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase),
+                            outletPipeThickness, DatabaseLookup.DiameterConstant(CurrentTag, UnitsDatabase),
                             CurrentTag.OutletPipeInsulation.InsulationType, outletPipeInsulThk);
 
                         break;
@@ -290,7 +290,7 @@ namespace ValvaTec
         }
         private void ribbonButtonTagNew_Click(object sender, EventArgs e)
         {
-            TagForm th = new TagForm();
+            TagForm tagForm = new TagForm();
             // An unnumbered current tag is an empty starting tag, so the entered number is given
             // to it instead of adding a second tag; blank and duplicate numbers are not checked in
             // this path.
@@ -299,9 +299,9 @@ namespace ValvaTec
                 try
                 {
                     CreatingNewTag = true;
-                    if (th.ShowDialog() == DialogResult.OK)
+                    if (tagForm.ShowDialog() == DialogResult.OK)
                     {
-                        CurrentTag.TagInfo.Number = th.TagNumber;
+                        CurrentTag.TagInfo.Number = tagForm.TagNumber;
                         int i = comboBoxTagNumber.Items.Add(CurrentTag.TagInfo.Number);
                         comboBoxTagNumber.SelectedIndex = i;
                     }
@@ -321,17 +321,17 @@ namespace ValvaTec
                     // cancels; cancelling ends the loop with no tag added.
                     do
                     {
-                        if (th.ShowDialog() == DialogResult.OK)
+                        if (tagForm.ShowDialog() == DialogResult.OK)
                         {
-                            if (th.TagNumber.Trim().Length == 0)
+                            if (tagForm.TagNumber.Trim().Length == 0)
                             {
                                 System.Windows.Forms.MessageBox.Show("The tag number cannot be blank.",
                                     "Blank Tag", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 ok = false;
                             }
-                            else if (this.FindTag(th.TagNumber) != null)
+                            else if (this.FindTag(tagForm.TagNumber) != null)
                             {
-                                System.Windows.Forms.MessageBox.Show(string.Format("The tag [{0}] already exists.", th.TagNumber),
+                                System.Windows.Forms.MessageBox.Show(string.Format("The tag [{0}] already exists.", tagForm.TagNumber),
                                     "Duplicate Tag", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 ok = false;
                             }
@@ -339,7 +339,7 @@ namespace ValvaTec
                             {
                                 ok = true;
                                 Tag tag = new Tag();
-                                tag.TagInfo.Number = th.TagNumber;
+                                tag.TagInfo.Number = tagForm.TagNumber;
                                 this.FillTagWithDefaults(tag);
                                 this.Project.Tags.Add(tag);
                                 this.Project.IsDirty = true;
@@ -366,23 +366,23 @@ namespace ValvaTec
             // edits still on the form.
             CloneIt<Tag> cloneIt = new CloneIt<Tag>();
             Tag newTag = cloneIt.Clone(CurrentTag);
-            TagForm th = new TagForm();
-            th.Text = "Copy Tag";
-            if (th.ShowDialog() == DialogResult.OK)
+            TagForm tagForm = new TagForm();
+            tagForm.Text = "Copy Tag";
+            if (tagForm.ShowDialog() == DialogResult.OK)
             {
-                if (th.TagNumber.Trim().Length == 0)
+                if (tagForm.TagNumber.Trim().Length == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("The tag number cannot be blank.", "Blank Tag",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
                 else
                 {
-                    newTag.TagInfo.Number = th.TagNumber;
+                    newTag.TagInfo.Number = tagForm.TagNumber;
                     // Duplicates are checked against the combo box items, which are assumed to
                     // mirror the project's tag numbers.
                     if (comboBoxTagNumber.Items.Contains(newTag.TagInfo.Number))
                     {
-                        string message = string.Format("The tag [{0}] already exists.", th.TagNumber);
+                        string message = string.Format("The tag [{0}] already exists.", tagForm.TagNumber);
                         System.Windows.Forms.MessageBox.Show(message, "Duplicate Tag",
                             System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     }
@@ -405,20 +405,20 @@ namespace ValvaTec
         {
             string previousNumber = CurrentTag.TagInfo.Number;
             Tag previousTag = CurrentTag;
-            TagForm th = new TagForm();
-            th.Text = "Rename Tag";
-            if (th.ShowDialog() == DialogResult.OK)
+            TagForm tagForm = new TagForm();
+            tagForm.Text = "Rename Tag";
+            if (tagForm.ShowDialog() == DialogResult.OK)
             {
-                if (th.TagNumber.Trim().Length == 0)
+                if (tagForm.TagNumber.Trim().Length == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("The tag number cannot be blank.", "Blank Tag",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
                 else
                 {
-                    if (comboBoxTagNumber.Items.Contains(th.TagNumber))
+                    if (comboBoxTagNumber.Items.Contains(tagForm.TagNumber))
                     {
-                        string message = string.Format("The tag [{0}] already exists.", th.TagNumber);
+                        string message = string.Format("The tag [{0}] already exists.", tagForm.TagNumber);
                         System.Windows.Forms.MessageBox.Show(message, "Duplicate Tag",
                             System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     }
@@ -432,11 +432,11 @@ namespace ValvaTec
                         // Pulls the form's current edits into the clone so renaming keeps unsaved
                         // changes.
                         this.ExchangeData(DialogExchangeDirection.FromDialog, newTag, true);
-                        newTag.TagInfo.Number = th.TagNumber;
+                        newTag.TagInfo.Number = tagForm.TagNumber;
                         // The undo snapshot gets the new number so later comparisons and restores
                         // match the renamed tag.
                         Tag tagForUndo = cloneIt.Clone(UndoTag);
-                        tagForUndo.TagInfo.Number = th.TagNumber;
+                        tagForUndo.TagInfo.Number = tagForm.TagNumber;
                         // UndoTag must be null while the selection changes, otherwise the
                         // selection handler would compare and offer to save the tag being
                         // replaced; it is restored right after.
@@ -865,10 +865,10 @@ namespace ValvaTec
                 for (int c = Constants.Grid.StartConditionColumns; c <= Constants.Grid.EndConditionColumns; c++)
                 {
                     object val = this.c1FlexGrid1[r, c];
-                    double temp = 0;
+                    double number = 0;
                     if (val is double)
                     {
-                        temp = (double)val;
+                        number = (double)val;
                     }
                     else
                     {
@@ -927,23 +927,23 @@ namespace ValvaTec
                     }
                     // Fewer decimals are shown as values grow: 0.005 gets 4, 0.5 gets 3, 5 gets 2,
                     // 50 gets 1 and 500 gets 0; negative values fall into the first branch.
-                    if (temp < .01)
+                    if (number < .01)
                     {
                         decimalstyle = "4";
                     }
-                    else if (temp >= .01 && temp < 1.0)
+                    else if (number >= .01 && number < 1.0)
                     {
                         decimalstyle = "3";
                     }
-                    else if (temp >= 1.0 && temp < 10.0)
+                    else if (number >= 1.0 && number < 10.0)
                     {
                         decimalstyle = "2";
                     }
-                    else if (temp >= 10.0 && temp < 100.0)
+                    else if (number >= 10.0 && number < 100.0)
                     {
                         decimalstyle = "1";
                     }
-                    else if (temp >= 100.0)
+                    else if (number >= 100.0)
                     {
                         decimalstyle = "0";
                     }

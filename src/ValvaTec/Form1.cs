@@ -370,24 +370,24 @@ namespace ValvaTec
         private void CreateFormatingCellStyles()
         {
             C1.Win.C1FlexGrid.CellStyle style = null;
-            Font style2 = null;
+            Font gridFont = null;
 
             using (Graphics graphics = this.CreateGraphics())
             {
-                // 0x90 is 144 dpi. 120 dpi gives 7 pt, 144 dpi gives 6 pt, and anything above 144
-                // gives 5 pt. Any other dpi, such as 96 or 130, leaves style2 null, and the grid
-                // keeps its existing fonts.
+                // 120 dpi gives 7 pt, 144 dpi gives 6 pt, and anything above 144 gives 5 pt. Any
+                // other dpi, such as 96 or 130, leaves gridFont null, and the grid keeps its
+                // existing fonts.
                 if (graphics.DpiX == 120)
                 {
-                    style2 = CreateGridFonts(7f);
+                    gridFont = CreateGridFonts(7f);
                 }
-                else if (graphics.DpiX == 0x90)
+                else if (graphics.DpiX == 144)
                 {
-                    style2 = CreateGridFonts(6f);
+                    gridFont = CreateGridFonts(6f);
                 }
-                else if (graphics.DpiX > 0x90)
+                else if (graphics.DpiX > 144)
                 {
-                    style2 = CreateGridFonts(5f);
+                    gridFont = CreateGridFonts(5f);
                 }
             }
 
@@ -401,9 +401,9 @@ namespace ValvaTec
                 // 3.14159 as 3.14.
                 style.Format = string.Format("f{0}", i);
                 style.BackColor = Color.LightGray;
-                if (style2 != null)
+                if (gridFont != null)
                 {
-                    style.Font = style2;
+                    style.Font = gridFont;
                 }
             }
 
@@ -411,9 +411,9 @@ namespace ValvaTec
             style.TextAlign = TextAlignEnum.RightCenter;
             style.ForeColor = Color.Red;
             style.BackColor = Color.LightGray;
-            if (style2 != null)
+            if (gridFont != null)
             {
-                style.Font = style2;
+                style.Font = gridFont;
             }
 
             // This creates "Number0" to "Number4": the same decimals as the read-only styles,
@@ -423,9 +423,9 @@ namespace ValvaTec
                 style = this.c1FlexGrid1.Styles.Add("Number" + i);
                 style.DataType = typeof(double);
                 style.Format = string.Format("f{0}", i);
-                if (style2 != null)
+                if (gridFont != null)
                 {
-                    style.Font = style2;
+                    style.Font = gridFont;
                 }
             }
         }
@@ -437,14 +437,14 @@ namespace ValvaTec
         /// <returns></returns>
         private Font CreateGridFonts(float fontSize)
         {
-            Font font6pt = new Font("Microsoft Sans Serif", fontSize);
+            Font font = new Font("Microsoft Sans Serif", fontSize);
             // The named styles "Bold", "ReadOnly", "Number" and "BoldLeftJustify" must already
             // exist on c1FlexGrid1. The returned font is shared by all numbered styles.
             this.c1FlexGrid1.Styles["Bold"].Font = new Font("Microsoft Sans Serif", fontSize, FontStyle.Bold);
-            this.c1FlexGrid1.Styles["ReadOnly"].Font = font6pt;
-            this.c1FlexGrid1.Styles["Number"].Font = font6pt;
+            this.c1FlexGrid1.Styles["ReadOnly"].Font = font;
+            this.c1FlexGrid1.Styles["Number"].Font = font;
             this.c1FlexGrid1.Styles["BoldLeftJustify"].Font = new Font("Microsoft Sans Serif", fontSize, FontStyle.Bold);
-            return font6pt;
+            return font;
         }
 
         /// <summary>
@@ -455,10 +455,10 @@ namespace ValvaTec
         private void comboBoxFlowUnit_TextWithHyphenChanged(object sender, EventArgs e)
         {
             string result = comboBoxFlowUnit.GetText;
-            string xyz = comboBoxFlowUnit.Text;
+            string text = comboBoxFlowUnit.Text;
 
             Console.WriteLine("x " + result);
-            Console.WriteLine("y " + xyz);
+            Console.WriteLine("y " + text);
 
         }
 

@@ -60,17 +60,17 @@ namespace ValvaTec
                 int splitIndex = longText.IndexOf(" - ");
                 if (splitIndex < 0)
                     return;
-                longText = longText.Substring(0, splitIndex);
+                string shortText = longText.Substring(0, splitIndex);
                 // The short text of an earlier choice goes, so the list holds at most one.
                 if (shortItem != null)
                     Items.Remove(shortItem);
                 shortItem = null;
-                if (!Items.Contains(longText))
+                if (!Items.Contains(shortText))
                 {
-                    Items.Add(longText);
-                    shortItem = longText;
+                    Items.Add(shortText);
+                    shortItem = shortText;
                 }
-                this.Text = longText;
+                this.Text = shortText;
             }
         }
         protected override void OnSelectedValueChanged(EventArgs e)
